@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Imaging;
 
-namespace VelneVex.Imaging
+namespace JaltevanLibrary2.Imaging
 {
 	/// <summary>
 	/// Each method reads and writes every pixel as one uint in Format32bppArgb, so alpha is the top
