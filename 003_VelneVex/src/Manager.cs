@@ -12,14 +12,13 @@ using System.Threading.Tasks;
 using MonoTools;
 using JaltevanLibrary2.Caching;
 using JaltevanLibrary2.Configuration;
-using JaltevanLibrary2.Configuration.FrontEnd;
+using static JaltevanLibrary2.Configuration.FrontEnd;
 using JaltevanLibrary2.Configuration.System;
 using JaltevanLibrary2.FrontEnds;
 using JaltevanLibrary2.Imaging;
 using JaltevanLibrary2.Logging;
 using JaltevanLibrary2.Scraping;
 using JaltevanLibrary2.Scraping.Reporting;
-using JaltevanLibrary2.Scraping.ScrapEngines;
 using JaltevanLibrary2.ScreenScraper;
 using JaltevanLibrary2.ScreenScraper.Objects;
 using JaltevanLibrary2.ScreenScraper.Objects.SubObjects;
@@ -956,7 +955,7 @@ namespace VelneVex
                     return folder;
             }
 
-            folders = ConfigurationHelper.GetFolderNames( FrontEndType.GENERIC, systems );
+            folders = ConfigurationHelper.GetFolderNames( FrontEndType.Generic_ROMS, systems );
             foreach ( var folder in folders )
             {
                 var used = false;
@@ -1054,7 +1053,7 @@ namespace VelneVex
             {
                 var subdirname = Path.GetFileName( subdir );
 
-                var system = ConfigurationHelper.LookupSystemFolders( FrontEndType.RETROPIE, subdirname );
+                var system = ConfigurationHelper.LookupSystemFolders( FrontEndType.Retropie, subdirname );
                 if ( system != null && system.Primary != 0 )
                 {
                     this.Configuration.Systems.Add( this.CreateNewSystem( system, subdir ) );
@@ -1129,8 +1128,8 @@ namespace VelneVex
 
             switch ( frontend )
             {
-                case FrontEndType.RETROPIE:
-                case FrontEndType.RECALBOX:
+                case FrontEndType.Retropie:
+                case FrontEndType.Recalbox:
                 {
                     var count = this.AutoDetectRecalBoxRetropieConfig( reporter, rootpath );
                     if ( includenonfrontend )
@@ -1139,9 +1138,9 @@ namespace VelneVex
                     return count;
                 }
 
-                case FrontEndType.LAUNCHBOX:
+                case FrontEndType.LaunchBox:
                 case FrontEndType.EMULATIONSTATION:
-                case FrontEndType.GENERIC:
+                case FrontEndType.Generic_ROMS:
                     return this.AutoDetectLaunchBoxAndGenericConfig( reporter, rootpath, recursive );
             }
 
@@ -1509,29 +1508,29 @@ namespace VelneVex
 
             switch ( this.Configuration.FrontEnd.Type )
             {
-                case FrontEndType.RETROPIE:
+                case FrontEndType.Retropie:
                     {
                         // Ensure some images are present
-                        if ( !medias.Any( m => m.Type == Media.MediaType.MIX ||
-                                               m.Type == Media.MediaType.VIDEO ||
-                                               ( m.Type == Media.MediaType.IMAGE && ( m.Image == Media.ImageType.WALLPAPER || m.Image == Media.ImageType.TITLESHOT ) ) ) )
+                        if ( !medias.Any( m => m.Type == Media.MediaType.InternalMix ||
+                                               m.Type == Media.MediaType.Video ||
+                                               ( m.Type == Media.MediaType.Image && ( m.Image == Media.ImageType.Screenshot || m.Image == Media.ImageType.TitleScreen ) ) ) )
                         {
                             this._GUIReportInterface.NotifyError( 1001 );
                             return false;
                         }
 
                         // Ensure a wheel is present
-                        if ( !medias.Any( m => m.Type == Media.MediaType.IMAGE && ( m.Image == Media.ImageType.WHEEL || m.Image == Media.ImageType.WHEEL_HD ) ) )
+                        if ( !medias.Any( m => m.Type == Media.MediaType.Image && ( m.Image == Media.ImageType.Wheel || m.Image == Media.ImageType.WHEEL_HD ) ) )
                         {
                             this._GUIReportInterface.NotifyError( 1002 );
                             return false;
                         }
 
-                        if ( !medias.Any( m => m.Type == Media.MediaType.IMAGE && ( m.Image == Media.ImageType.BOX_2D_INT ||
-                                                                                    m.Image == Media.ImageType.BOX_2D_BACK_INT ||
-                                                                                    m.Image == Media.ImageType.BOX_3D_INT ||
+                        if ( !medias.Any( m => m.Type == Media.MediaType.Image && ( m.Image == Media.ImageType.Box2D ||
+                                                                                    m.Image == Media.ImageType.Box2DBack ||
+                                                                                    m.Image == Media.ImageType.Box3D ||
                                                                                     m.Image == Media.ImageType.BOX_SCAN_INT ||
-                                                                                    m.Image == Media.ImageType.FAN_ART_INT ||
+                                                                                    m.Image == Media.ImageType.FanArt ||
                                                                                     m.Image == Media.ImageType.MIX_V1_INT ) ) )
                         {
                             this._GUIReportInterface.NotifyError( 1003 );

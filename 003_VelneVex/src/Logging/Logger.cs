@@ -3,7 +3,7 @@
 using System;
 using System.IO;
 using System.Reflection;
-using JaltevanLibrary2.Logger;
+using JaltevanLibrary2.Logging;
 
 #endregion
 
@@ -22,7 +22,7 @@ namespace VelneVex.Logging
     /// Writes timestamped lines to an optional file and an optional on-screen sink; every public
     /// log call takes one lock shared by all instances.
     /// </summary>
-    public class Logger : ILogger
+    public class Logger : IJaltevanLogger
     {
         public bool VerboseLog { get; set; }
 
@@ -108,7 +108,7 @@ namespace VelneVex.Logging
         /// The clone shares the screen sink but never the file path; with tofile true it opens a
         /// new dated file.
         /// </summary>
-        public ILogger Clone(bool verbose, bool tofile) => new Logger(verbose, tofile, StringLogger);
+        public IJaltevanLogger Clone(bool verbose, bool tofile) => new Logger(verbose, tofile, StringLogger);
 
         /// <summary>
         /// The message text goes in as an argument, so braces in it are not parsed as format items.

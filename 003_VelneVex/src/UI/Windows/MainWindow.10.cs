@@ -6,12 +6,8 @@ using MaterialSkin.Controls;
 
 using JaltevanLibrary2.Scraping.Reporting;
 
-using VelneVex.Design;
-using VelneVex.Design.Controls;
 using VelneVex.Logging;
 using VelneVex.Tooling;
-using VelneVex.UI.Controls;
-using VelneVex.Tools;
 
 namespace VelneVex.UI.Windows {
     public sealed partial class MainWindow : MaterialForm, IGlobalReporting, IGameReporting, IStringLogger, IAccurateTimerCallback {

@@ -2,26 +2,16 @@
 
 using MaterialSkin;
 using MaterialSkin.Controls;
-using MonoTools.Cores;
 using SharpCompress.Archives;
-using JaltevanLibrary2.AppSettings;
-using JaltevanLibrary2.FileFolders;
-using JaltevanLibrary2.Helpers.CPAscii;
 using JaltevanLibrary2.Scraping;
 using JaltevanLibrary2.Scraping.Reporting;
-using JaltevanLibrary2.Scraping.Scrapers;
-using JaltevanLibrary2.Updates;
-using VelneVex.Helpers;
-using VelneVex.Languages;
 using VelneVex.Logging;
-using VelneVex.Media;
 using VelneVex.Properties;
 using VelneVex.Tooling;
 using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using static System.Net.Mime.MediaTypeNames;
 using MethodInvoker = System.Windows.Forms.MethodInvoker;
 using Thread = System.Threading.Thread;
 

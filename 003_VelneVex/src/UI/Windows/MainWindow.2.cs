@@ -1,17 +1,11 @@
 using MaterialSkin;
 using MaterialSkin.Controls;
 using JaltevanLibrary2.Configuration;
-using JaltevanLibrary2.Configuration.Metadata;
-using JaltevanLibrary2.Configuration.Providers;
 using JaltevanLibrary2.Configuration.System;
 using JaltevanLibrary2.Scraping;
 using JaltevanLibrary2.Scraping.Reporting;
-using VelneVex.Emulation;
 using VelneVex.Logging;
-using VelneVex.Output;
-using VelneVex.Providers;
 using VelneVex.Tooling;
-using VelneVex.UI.Dialogs;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -104,17 +98,17 @@ namespace VelneVex.UI.Windows
             // advanced mode is turned on.
             PanelAutoHide2.Visible = _Manager.Configuration.Advanced;
             PanelAutoHide2.Enabled = overriden;
-            CheckBoxAutoHideRegions.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Region);
-            CheckBoxAutoHideBeta.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Beta);
-            CheckBoxAutoHideDemo.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Demo);
-            CheckBoxAutoHideAlternate.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Alternate);
-            CheckBoxAutoHideBest.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Best);
-            CheckBoxAutoHideClone.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Clone);
-            CheckBoxAutoHideHack.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Hacked);
-            CheckBoxAutoHideTranslation.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Translated);
-            CheckBoxAutoHideUnlicensed.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Unlicensed);
-            CheckBoxAutoHidePrototype.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Prototype);
-            CheckBoxAutoHideSupport.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.AutoSelection.Support);
+            CheckBoxAutoHideRegions.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Regions);
+            CheckBoxAutoHideBeta.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Beta);
+            CheckBoxAutoHideDemo.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Demo);
+            CheckBoxAutoHideAlternate.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Alternate);
+            CheckBoxAutoHideBest.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Best);
+            CheckBoxAutoHideClone.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Clone);
+            CheckBoxAutoHideHack.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Hack);
+            CheckBoxAutoHideTranslation.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Translation);
+            CheckBoxAutoHideUnlicensed.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Unlicensed);
+            CheckBoxAutoHidePrototype.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Prototype);
+            CheckBoxAutoHideSupport.Checked = system.GameList.AutoHideSelection.HasFlag(GameList.Selections.Support);
             EditAutoHideRegions.Text = string.Join(",", system.GameList.AutoHideRegions);
             // The region list is editable only while region hiding is ticked.
             EditAutoHideRegions.Enabled = CheckBoxAutoHideRegions.Checked;
@@ -126,17 +120,17 @@ namespace VelneVex.UI.Windows
 
             PanelAutoExclude2.Visible = _Manager.Configuration.Advanced;
             PanelAutoExclude2.Enabled = overriden;
-            CheckBoxAutoExcludeRegions.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Region);
-            CheckBoxAutoExcludeBeta.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Beta);
-            CheckBoxAutoExcludeDemo.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Demo);
-            CheckBoxAutoExcludeAlternate.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Alternate);
-            CheckBoxAutoExcludeBest.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Best);
-            CheckBoxAutoExcludeClone.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Clone);
-            CheckBoxAutoExcludeHack.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Hacked);
-            CheckBoxAutoExcludeTranslation.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Translated);
-            CheckBoxAutoExcludeUnlicensed.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Unlicensed);
-            CheckBoxAutoExcludePrototype.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Prototype);
-            CheckBoxAutoExcludeSupport.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.AutoSelection.Support);
+            CheckBoxAutoExcludeRegions.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Regions);
+            CheckBoxAutoExcludeBeta.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Beta);
+            CheckBoxAutoExcludeDemo.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Demo);
+            CheckBoxAutoExcludeAlternate.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Alternate);
+            CheckBoxAutoExcludeBest.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Best);
+            CheckBoxAutoExcludeClone.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Clone);
+            CheckBoxAutoExcludeHack.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Hack);
+            CheckBoxAutoExcludeTranslation.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Translation);
+            CheckBoxAutoExcludeUnlicensed.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Unlicensed);
+            CheckBoxAutoExcludePrototype.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Prototype);
+            CheckBoxAutoExcludeSupport.Checked = system.GameList.AutoExcludeSelection.HasFlag(GameList.Selections.Support);
             EditAutoExcludeRegions.Text = string.Join(",", system.GameList.AutoExcludeRegions);
             // The exclusion region list is editable only while region exclusion is ticked.
             EditAutoExcludeRegions.Enabled = CheckBoxAutoExcludeRegions.Checked;
@@ -157,14 +151,14 @@ namespace VelneVex.UI.Windows
 
             PanelTextCaseTitle.Enabled = PanelNameDecorations.Enabled = PanelNameCase.Enabled = PanelDescriptionCase.Enabled = PanelGenreCase.Enabled = overriden;
             RadioBoxNameCaseAsIs.Checked = system.MetaData.NameCase == MetaData.Case.AsIs;
-            RadioBoxNameCaseLower.Checked = system.MetaData.NameCase == MetaData.Case.Lowercase;
-            RadioBoxNameCaseUpper.Checked = system.MetaData.NameCase == MetaData.Case.Uppercase;
+            RadioBoxNameCaseLower.Checked = system.MetaData.NameCase == MetaData.Case.Lower;
+            RadioBoxNameCaseUpper.Checked = system.MetaData.NameCase == MetaData.Case.Upper;
             RadioBoxDescriptionCaseAsIs.Checked = system.MetaData.DescriptionCase == MetaData.Case.AsIs;
-            RadioBoxDescriptionCaseLower.Checked = system.MetaData.DescriptionCase == MetaData.Case.Lowercase;
-            RadioBoxDescriptionCaseUpper.Checked = system.MetaData.DescriptionCase == MetaData.Case.Uppercase;
+            RadioBoxDescriptionCaseLower.Checked = system.MetaData.DescriptionCase == MetaData.Case.Lower;
+            RadioBoxDescriptionCaseUpper.Checked = system.MetaData.DescriptionCase == MetaData.Case.Upper;
             RadioBoxGenreCaseAsIs.Checked = system.MetaData.GenreCase == MetaData.Case.AsIs;
-            RadioBoxGenreCaseLower.Checked = system.MetaData.GenreCase == MetaData.Case.Lowercase;
-            RadioBoxGenreCaseUpper.Checked = system.MetaData.GenreCase == MetaData.Case.Uppercase;
+            RadioBoxGenreCaseLower.Checked = system.MetaData.GenreCase == MetaData.Case.Lower;
+            RadioBoxGenreCaseUpper.Checked = system.MetaData.GenreCase == MetaData.Case.Upper;
 
             CheckBoxMoveArticles.Checked = system.MetaData.MoveArticles;
             CheckBoxUseFilenameRegions.Checked = system.MetaData.ExtractRegionFromFileName;
@@ -173,18 +167,18 @@ namespace VelneVex.UI.Windows
 
             CheckBoxNameDecorationKeepFilenameDecoration.Checked = system.MetaData.KeepFileNameDecorations;
             CheckBoxNameDecorationKeepUndecoratedFilename.Checked = system.MetaData.KeepUndecoratedFileName;
-            CheckBoxNameDecorationRegion.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Region);
-            CheckBoxNameDecorationBeta.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Beta);
-            CheckBoxNameDecorationDemo.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Demo);
-            CheckBoxNameDecorationAlternate.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Alternate);
-            CheckBoxNameDecorationBest.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Best);
-            CheckBoxNameDecorationClone.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Clone);
-            CheckBoxNameDecorationHack.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Hacked);
-            CheckBoxNameDecorationTranslation.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Translated);
-            CheckBoxNameDecorationUnlicensed.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Unlicensed);
-            CheckBoxNameDecorationPrototype.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Prototype);
-            CheckBoxNameDecorationSupport.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.Support);
-            CheckBoxNameDecorationCloneType.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decoration.VariantType);
+            CheckBoxNameDecorationRegion.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Region);
+            CheckBoxNameDecorationBeta.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Beta);
+            CheckBoxNameDecorationDemo.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Demo);
+            CheckBoxNameDecorationAlternate.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Alternate);
+            CheckBoxNameDecorationBest.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Best);
+            CheckBoxNameDecorationClone.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Clone);
+            CheckBoxNameDecorationHack.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Hack);
+            CheckBoxNameDecorationTranslation.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Translation);
+            CheckBoxNameDecorationUnlicensed.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Unlicensed);
+            CheckBoxNameDecorationPrototype.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Prototype);
+            CheckBoxNameDecorationSupport.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.Support);
+            CheckBoxNameDecorationCloneType.Checked = system.MetaData.NameDecorations.HasFlag(MetaData.Decorations.CloneType);
 
             TabMetadata.ResumeLayout();
         }

@@ -1,28 +1,18 @@
 using MaterialSkin.Controls;
 using JaltevanLibrary2.Configuration;
 using JaltevanLibrary2.Configuration.System;
-using JaltevanLibrary2.Extensions;
 using JaltevanLibrary2.FrontEnds.Gamelists;
-using JaltevanLibrary2.General;
-using JaltevanLibrary2.General.Languages;
 using JaltevanLibrary2.Imaging;
-using JaltevanLibrary2.Imaging.ImageComposition;
+using static JaltevanLibrary2.Imaging.ImageComposition;
 using JaltevanLibrary2.Scraping;
 using JaltevanLibrary2.Scraping.Reporting;
-using JaltevanLibrary2.Scraping.Updates;
 using VelneVex.Logging;
 using VelneVex.Tooling;
 using VelneVex.UI.Components;
-using VelneVex.UI.Wizards;
-using VelneVex.UI.Wizards.Filters;
-using VelneVex.UI.Wizards.MediaSelection;
-using VelneVex.UI.Wizards.Moves;
-using VelneVex.UI.Wizards.Renames;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using JaltevanLibrary2.Configuration.Games;
 
 namespace VelneVex.UI.Windows
 {

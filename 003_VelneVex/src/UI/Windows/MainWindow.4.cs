@@ -16,12 +16,10 @@ using JaltevanLibrary2.Configuration;
 using JaltevanLibrary2.Logging;
 using JaltevanLibrary2.Scraping;
 using JaltevanLibrary2.Scraping.Reporting;
-using JaltevanLibrary2.Tools;
 using VelneVex.Logging;
 using VelneVex.Tooling;
 using VelneVex.UI.Components;
 using VelneVex.UI.Tools;
-using VelneVex.UI.Windows.Wizard;
 using Timer = System.Windows.Forms.Timer;
 
 #endregion

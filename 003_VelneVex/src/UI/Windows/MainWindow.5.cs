@@ -578,7 +578,7 @@ namespace VelneVex.UI.Windows
             // The override flag applies only to systems that can override. The fields are
             // refreshed in either case so they show the effective settings.
             if (_CurrentSelectedSystem is RetroSystemOverride system)
-                SetOverride(system, RetroSystemOverride.Overrides.GameAndRoms, CheckBoxGameRomsSpecificConfig.Checked);
+                SetOverride(system, RetroSystemOverride.Overrides.GamesAndRoms, CheckBoxGameRomsSpecificConfig.Checked);
             ConfigurationToComponents(RefreshType.GamesAndRoms);
             _Manager.SaveConfiguration();
         }

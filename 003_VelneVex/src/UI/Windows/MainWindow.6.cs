@@ -7,18 +7,12 @@ using MaterialSkin.Controls;
 using Microsoft.Win32;
 using JaltevanLibrary2.Configuration;
 using JaltevanLibrary2.Configuration.System;
-using JaltevanLibrary2.Manager;
-using JaltevanLibrary2.Scraping.Model;
 using JaltevanLibrary2.Scraping.Reporting;
 using JaltevanLibrary2.ScreenScraper;
 using VelneVex.Logging;
 using VelneVex.Properties;
 using VelneVex.Tooling;
-using VelneVex.UI.Misc;
 using VelneVex.Update;
-using VelneVex.UI.Windows.ConfigurationWindows;
-using VelneVex.UI.Windows.WarningMessages;
-using HttpClientConfiguration = VelneVex.HttpClient.HttpClientConfiguration;
 
 namespace VelneVex.UI.Windows
 {
@@ -448,7 +442,7 @@ namespace VelneVex.UI.Windows
 
             if (_CurrentSelectedSystem is RetroSystemOverride system)
             {
-                SetOverride(system, RetroSystemOverride.Overrides.Metadata,
+                SetOverride(system, RetroSystemOverride.Overrides.MetaData,
                     ((CheckBox)CheckBoxMetadataSpecificConfig).Checked);
             }
 

@@ -17,8 +17,6 @@ using JaltevanLibrary2.Configuration.System;
 using JaltevanLibrary2.FrontEnds;
 using JaltevanLibrary2.Scraping.Reporting;
 using JaltevanLibrary2.ScreenScraper;
-using JaltevanLibrary2.ScreenScraper.Json;
-using JaltevanLibrary2.Tools;
 using VelneVex.Logging;
 using VelneVex.Properties;
 using VelneVex.Tooling;
@@ -108,7 +106,7 @@ public sealed partial class MainWindow :
         // Only override systems can toggle a specific media configuration. The global entry still
         // refreshes.
         if (_CurrentSelectedSystem is RetroSystemOverride system)
-            SetOverride(system, RetroSystemOverride.Overrides.Medias, CheckBoxMediaSpecificConfig.Checked);
+            SetOverride(system, RetroSystemOverride.Overrides.Media, CheckBoxMediaSpecificConfig.Checked);
 
         ConfigurationToComponents(RefreshType.Media);
         _Manager.SaveConfiguration();

@@ -2,20 +2,17 @@ using FastColoredTextBoxNS;
 using MaterialSkin;
 using MaterialSkin.Controls;
 using JaltevanLibrary2.Configuration;
-using JaltevanLibrary2.Configuration.System.Media;
+using static JaltevanLibrary2.Configuration.System.Media;
 using JaltevanLibrary2.Scraping;
 using JaltevanLibrary2.Scraping.Reporting;
 using VelneVex.Logging;
-using VelneVex.Scraping.Reporting;
 using VelneVex.Tooling;
 using VelneVex.UI.Components;
-using VelneVex.UI.Tooling;
 using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static VelneVex.Env.Application;
 using System.Collections.Generic;
 
 namespace VelneVex.UI.Windows
@@ -287,20 +284,20 @@ namespace VelneVex.UI.Windows
         {
             switch (_Manager.Configuration.FrontEnd.Type)
             {
-                case FrontEnd.FrontEndType.RECALBOX:
+                case FrontEnd.FrontEndType.Recalbox:
                     LabelFrontEndHost.Enabled = EditFrontEndHost.Enabled = CheckBoxKillFrontEnd.Enabled = true;
                     LabelFrontEndPath.Enabled = EditFrontEndPath.Enabled = ButtonFrontEndPath.Enabled = false;
                     PictureBoxFrontEnd.Image = Properties.Resources.logorecalbox;
                     FolderBrowserFrontEndPath.Description = "";
                     break;
-                case FrontEnd.FrontEndType.RETROPIE:
+                case FrontEnd.FrontEndType.Retropie:
                     LabelFrontEndHost.Enabled = EditFrontEndHost.Enabled = CheckBoxKillFrontEnd.Enabled = true;
                     LabelFrontEndPath.Enabled = EditFrontEndPath.Enabled = ButtonFrontEndPath.Enabled = true;
                     PictureBoxFrontEnd.Image = Properties.Resources.logoretropie;
                     EditFrontEndPath.Hint = FolderBrowserFrontEndPath.Description = Properties.Resources.
                         WizardWindow_PageFrontEndHome_Initialize_SelectRetropieSConfigsFolderFromSambaShare;
                     break;
-                case FrontEnd.FrontEndType.LAUNCHBOXBIGBOX:
+                case FrontEnd.FrontEndType.LaunchBox:
                 // LaunchBox/BigBox and Attract-Mode share one layout: a home path, no network
                 // host, and the kill option left available.
                 case FrontEnd.FrontEndType.ATTRACTMODE:
@@ -310,7 +307,7 @@ namespace VelneVex.UI.Windows
                     PictureBoxFrontEnd.Image = Properties.Resources.logolaunchbox;
                     EditFrontEndPath.Hint = FolderBrowserFrontEndPath.Description = Properties.Resources.WizardWindow_PageFrontEndHome_Initialize_SelectHomeFolderOfLaunchBox;
                     break;
-                case FrontEnd.FrontEndType.RETROGAMING:
+                case FrontEnd.FrontEndType.Generic_ROMS:
                     LabelFrontEndHost.Enabled = EditFrontEndHost.Enabled = CheckBoxKillFrontEnd.Enabled = false;
                     LabelFrontEndPath.Enabled = EditFrontEndPath.Enabled = ButtonFrontEndPath.Enabled = false;
                     PictureBoxFrontEnd.Image = Properties.Resources.logoretrogaming;
@@ -368,7 +365,7 @@ namespace VelneVex.UI.Windows
             EditSourceFolder.Text = realsystem.GamesAndRoms.Path;
             PanelSourceFolder.ResumeLayout();
 
-            PanelLaunchBoxPlatform.Visible = (_Manager.Configuration.FrontEnd.Type == FrontEnd.FrontEndType.LAUNCHBOXBIGBOX);
+            PanelLaunchBoxPlatform.Visible = (_Manager.Configuration.FrontEnd.Type == FrontEnd.FrontEndType.LaunchBox);
             PanelLaunchBoxPlatform.Enabled = !isAllSystem;
             EditLaunchBoxPlatform.Text = realsystem.GamesAndRoms.Platform;
 

@@ -10,11 +10,8 @@ using System.Windows.Forms;
 using MaterialSkin;
 using MaterialSkin.Controls;
 
-using VelneVex.Fonts;
-using VelneVex.Theme;
 using JaltevanLibrary2.Configuration;
 using JaltevanLibrary2.Configuration.System;
-using JaltevanLibrary2.Enumerations;
 
 namespace VelneVex.UI.Windows
 {

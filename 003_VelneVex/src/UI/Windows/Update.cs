@@ -7,11 +7,6 @@ using System.Reflection;
 using MaterialSkin;
 using MaterialSkin.Controls;
 
-using VelneVex.Fonts;
-using VelneVex.Theme;
-using JaltevanLibrary2.Provider;
-using JaltevanLibrary2.Utils;
-using JaltevanLibrary2.Media;
 using JaltevanLibrary2.Configuration;
 using VelneVex.Update;
 using VelneVex.UI.Tools;

@@ -8,9 +8,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using MaterialSkin;
 using MaterialSkin.Controls;
-using JaltevanLibrary2.Configuration.FrontEnd;
+using static JaltevanLibrary2.Configuration.FrontEnd;
 using JaltevanLibrary2.Imaging;
-using JaltevanLibrary2.Imaging.ImageComposition;
+using static JaltevanLibrary2.Imaging.ImageComposition;
 using VelneVex.Properties;
 using VelneVex.UI.Tools;
 using VelneVex.UI.WizardInterfaces;
@@ -400,13 +400,13 @@ namespace VelneVex.UI.Windows
 		{
 			switch (media.Type)
 			{
-			case JaltevanLibrary2.Configuration.System.Media.MediaType.Screenshot:
+			case JaltevanLibrary2.Configuration.System.Media.MediaType.Image:
 				switch (media.Image)
 				{
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Screenshot:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Screenshot), Resources.WizardWindow_AddAutoSelectedMedia_Screenshot, media.OutputFolder, ref nextTop);
 					break;
-				case JaltevanLibrary2.Configuration.System.Media.ImageType.ScreenshotTitle:
+				case JaltevanLibrary2.Configuration.System.Media.ImageType.TitleScreen:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.TitleScreenshot), Resources.WizardWindow_AddAutoSelectedMedia_TitleScreenshot, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.FanArt:
@@ -424,7 +424,7 @@ namespace VelneVex.UI.Windows
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.BoxTexture:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BoxTexture), Resources.WizardWindow_AddAutoSelectedMedia_BoxTexture, media.OutputFolder, ref nextTop);
 					break;
-				case JaltevanLibrary2.Configuration.System.Media.ImageType.Support2D:
+				case JaltevanLibrary2.Configuration.System.Media.ImageType.Support:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Support2D), Resources.WizardWindow_AddAutoSelectedMedia_Support2D, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SupportTexture:
@@ -433,10 +433,10 @@ namespace VelneVex.UI.Windows
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Wheel:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Wheel), Resources.WizardWindow_AddAutoSelectedMedia_Wheel, media.OutputFolder, ref nextTop);
 					break;
-				case JaltevanLibrary2.Configuration.System.Media.ImageType.WheelCarbon:
+				case JaltevanLibrary2.Configuration.System.Media.ImageType.CarbonWheel:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WheelCarbon), Resources.WizardWindow_AddAutoSelectedMedia_CarbonWheel, media.OutputFolder, ref nextTop);
 					break;
-				case JaltevanLibrary2.Configuration.System.Media.ImageType.WheelSteel:
+				case JaltevanLibrary2.Configuration.System.Media.ImageType.SteelWheel:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WheelSteel), Resources.WizardWindow_AddAutoSelectedMedia_SteelWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SteamGrid:
@@ -463,10 +463,10 @@ namespace VelneVex.UI.Windows
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemWheel:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWheel), Resources.WizardWindow_AddAutoSelectedMedia_SystemWheel, media.OutputFolder, ref nextTop);
 					break;
-				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemWheelCarbon:
+				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemCarbonWheel:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWheelCarbon), Resources.WizardWindow_AddAutoSelectedMedia_SystemCarbonWheel, media.OutputFolder, ref nextTop);
 					break;
-				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemWheelSteel:
+				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemSteelWheel:
 					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWheelSteel), Resources.WizardWindow_AddAutoSelectedMedia_SystemSteelWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemBlackWhiteLogo:
@@ -523,8 +523,8 @@ namespace VelneVex.UI.Windows
 			}
 			case JaltevanLibrary2.Configuration.System.Media.MediaType.TheGamesDBScreenshot:
 				throw new NotImplementedException();
-			case JaltevanLibrary2.Configuration.System.Media.MediaType.Video2Second:
-			case JaltevanLibrary2.Configuration.System.Media.MediaType.VideoNormalized:
+			case JaltevanLibrary2.Configuration.System.Media.MediaType.Video:
+			case JaltevanLibrary2.Configuration.System.Media.MediaType.NormalizedVideo:
 				AddAutoSelectedMedia(panel, Samples._video, Resources.WizardWindow_AddAutoSelectedMedia_Video, media.OutputFolder, ref nextTop);
 				break;
 			case JaltevanLibrary2.Configuration.System.Media.MediaType.Manual:
@@ -536,7 +536,7 @@ namespace VelneVex.UI.Windows
 			case JaltevanLibrary2.Configuration.System.Media.MediaType.Map:
 				AddAutoSelectedMedia(panel, Samples._map, Resources.WizardWindow_AddAutoSelectedMedia_Map, media.OutputFolder, ref nextTop);
 				break;
-			case JaltevanLibrary2.Configuration.System.Media.MediaType.Pad2key:
+			case JaltevanLibrary2.Configuration.System.Media.MediaType.Pad2Key:
 				AddAutoSelectedMedia(panel, Samples._pad2key, Resources.WizardWindow_AddAutoSelectedMedia_Pad2Key, media.OutputFolder, ref nextTop);
 				break;
 			default:

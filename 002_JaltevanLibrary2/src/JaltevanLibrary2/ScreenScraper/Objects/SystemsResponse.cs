@@ -1,0 +1,16 @@
+using JaltevanLibrary2.ScreenScraper.Objects.SubObjects;
+
+namespace JaltevanLibrary2.ScreenScraper.Objects;
+
+/// <summary>
+/// The web API's answer to the list of supported systems.
+/// </summary>
+public class SystemsResponse
+{
+    public SystemsList Response { get; set; }
+
+    public class SystemsList
+    {
+        public SystemObject[] Systems { get; set; }
+    }
+}
