@@ -82,6 +82,34 @@ namespace VelneVex.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap _map {
+            get {
+                object obj = ResourceManager.GetObject("_map", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap _normalizedvideo {
+            get {
+                object obj = ResourceManager.GetObject("_normalizedvideo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap _pad2key {
+            get {
+                object obj = ResourceManager.GetObject("_pad2key", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap _tips {
+            get {
+                object obj = ResourceManager.GetObject("_tips", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap acmedevcolor {
             get {
                 object obj = ResourceManager.GetObject("acmedevcolor", resourceCulture);
