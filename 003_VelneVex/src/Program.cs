@@ -105,7 +105,7 @@ namespace VelneVex
         }
 
         private static readonly Mutex mutex = new Mutex(true, "{65D292D7-77DA-4FFE-BC4E-55551CCF18F0}");
-        private static readonly string BaseUrl = "https://www.updates.example";
+        private static readonly string BaseUrl = Environment.GetEnvironmentVariable("JALTEVAN_UPDATE_URL") ?? "https://www.updates.example";
         private static readonly char[] EqualSeparator = new[] { '=' };
     }
 }

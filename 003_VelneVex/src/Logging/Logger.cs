@@ -50,7 +50,7 @@ namespace VelneVex.Logging
         /// A non-null initialfilename replaces whatever path logtofile chose, so file logging is on
         /// even when logtofile is false.
         /// </summary>
-        public Logger(bool verbose, bool logtofile, IStringLogger stringlogger, string initialfilename = null)
+        public Logger(bool verbose, bool logtofile, IStringLogger stringlogger = null, string initialfilename = null)
         {
             VerboseLog = verbose;
             LogToFile = logtofile;

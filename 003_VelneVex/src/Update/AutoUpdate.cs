@@ -45,7 +45,7 @@ namespace VelneVex.Update
 
         private static IJaltevanLogger CreateLogger()
         {
-            return new Logger(enableLog:true, keepHistory:true, filename: "Update.Logs.txt");
+            return new Logger(true, true, null, "Update.Logs.txt");
         }
 
 

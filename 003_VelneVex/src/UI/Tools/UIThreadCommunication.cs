@@ -6,7 +6,7 @@ namespace VelneVex.UI.Tools {
     /// <summary>
     /// Runs reflection-based property sets and method calls on the thread that owns the control.
     /// </summary>
-    class UIThreadCommunication {
+    static class UIThreadCommunication {
 
         delegate void SetControlPropertyThreadSafeDelegate(Control control, string propertyName, object propertyValue);
         public static void SetControlPropertyThreadSafe(Control control, string propertyName, object propertyValue) {
@@ -40,7 +40,7 @@ namespace VelneVex.UI.Tools {
         }
 
         delegate void CallControlInterfaceThreadSafeDelegate(Control control, System.Type interface_, string methodName, object[] methodParams);
-        public static void CallControlInterfaceThreadSafe(Control control, System.Type interface_, string methodName, params object[] methodParams) {
+        public static void CallControlInterfaceThreadSafe(this Control control, System.Type interface_, string methodName, params object[] methodParams) {
             if (control.InvokeRequired) {
                 try {
                     control.Invoke(new CallControlInterfaceThreadSafeDelegate(CallControlInterfaceThreadSafe), new object[] { control, interface_, methodName, methodParams });

@@ -253,7 +253,7 @@ namespace VelneVex.UI.Windows
       // Top is computed from the index, so engine 1 stays on top whatever the order of adding.
       for (int index = _ScrapEngineStates.Length - 1; index >= 0; index--)
       {
-        PanelScrapingEngines.Controls.Add(_ScrapEngineStates[index] = new ScrapEngineStatus(index + 1, (index < workEngines) ? ScrapEngineStatus.EngineState.Wait : ScrapEngineStatus.EngineState.NoPermission, SkinManager.Theme)
+        PanelScrapingEngines.Controls.Add(_ScrapEngineStates[index] = new ScrapEngineStatus(index + 1, (index < workEngines) ? ScrapEngineStatus.EngineState.Wait : ScrapEngineStatus.EngineState.NotAvailable, SkinManager.Theme)
         {
           Left = 0,
           Top = index * controlHeight + 1,

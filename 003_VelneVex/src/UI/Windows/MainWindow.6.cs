@@ -862,7 +862,7 @@ namespace VelneVex.UI.Windows
             // second click while cleaning is ignored.
             _CacheCleaningInProgress = true;
 
-            Update.Update window = new Update.Update(_Manager) { Text = Resources.MainWindow_ClearCache_CleaningCache };
+            Update window = new Update(_Manager) { Text = Resources.MainWindow_ClearCache_CleaningCache };
             window.Show();
             window.BringToFront();
             // The same window object serves as the progress sink, so the cache cleaner reports
