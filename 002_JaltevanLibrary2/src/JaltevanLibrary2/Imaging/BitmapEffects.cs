@@ -7,13 +7,13 @@ namespace JaltevanLibrary2.Imaging
 	/// Each method reads and writes every pixel as one uint in Format32bppArgb, so alpha is the top
 	/// byte and RGB the low 24 bits.
 	/// </summary>
-	public class BitmapEffects
+	public static class BitmapEffects
 	{
 		/// <summary>
 		/// The mask must be at least as large as input, because both are locked with the input's
 		/// rectangle.
 		/// </summary>
-		public unsafe Bitmap ApplyMask(Bitmap input, Bitmap mask)
+		public unsafe static Bitmap ApplyMask(Bitmap input, Bitmap mask)
 		{
 			Bitmap output = new Bitmap(input.Width, input.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 			Rectangle r = new Rectangle(0, 0, input.Width, input.Height);
@@ -79,7 +79,7 @@ namespace JaltevanLibrary2.Imaging
 		/// Same as AlphaizeBitmap but the scale comes from the alpha argument, and the colour's own
 		/// alpha is ignored.
 		/// </summary>
-		public unsafe static Bitmap FlattenBitmap(Bitmap input, Color color, uint alpha = 255)
+		public unsafe static Bitmap FlattenBitmap(this Bitmap input, Color color, uint alpha = 255)
 		{
 			uint tRGB = (uint)color.ToArgb() & 0x00FFFFFF; //get rid of color alpha
 			Bitmap output = new Bitmap(input.Width, input.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);

@@ -33,38 +33,38 @@ namespace VelneVex.UI.Windows
 
                     switch (media.Image)
                     {
-                        case Media.ImageType.Screenshot:        image = _Manager.GetSampleImage(ElementType.ImageSample);  break;
-                        case Media.ImageType.TitleScreen:       image = _Manager.GetSampleImage(ElementType.TitleSample);  break;
-                        case Media.ImageType.FanArt:            image = _Manager.GetSampleImage(ElementType.FanartSample); break;
-                        case Media.ImageType.Box2D:             image = _Manager.GetSampleImage(ElementType.Box2DSample);  break;
-                        case Media.ImageType.Box2DSide:         image = _Manager.GetSampleImage(ElementType.Box2DSide);    break;
-                        case Media.ImageType.Box2DBack:         image = _Manager.GetSampleImage(ElementType.Box2DBack);    break;
-                        case Media.ImageType.Box3D:             image = _Manager.GetSampleImage(ElementType.Box3DSample);  break;
-                        case Media.ImageType.BoxTexture:        image = _Manager.GetSampleImage(ElementType.BoxTexture);   break;
-                        case Media.ImageType.Support:           image = _Manager.GetSampleImage(ElementType.SupportSample);    break;
-                        case Media.ImageType.SupportTexture:    image = _Manager.GetSampleImage(ElementType.SupportTexture);break;
-                        case Media.ImageType.Wheel:             image = _Manager.GetSampleImage(ElementType.WheelSample);  break;
-                        case Media.ImageType.CarbonWheel:       image = _Manager.GetSampleImage(ElementType.WheelCarbon);  break;
-                        case Media.ImageType.SteelWheel:        image = _Manager.GetSampleImage(ElementType.WheelSteel);   break;
-                        case Media.ImageType.SteamGrid:         image = _Manager.GetSampleImage(ElementType.SteamGrid);    break;
-                        case Media.ImageType.ScreenMarquee:     image = _Manager.GetSampleImage(ElementType.ScreenMarquee);break;
-                        case Media.ImageType.SmallScreenMarquee:image = _Manager.GetSampleImage(ElementType.SmallMarquee); break;
-                        case Media.ImageType.Marquee:           image = _Manager.GetSampleImage(ElementType.MarqueeSample);break;
-                        case Media.ImageType.SystemBezel169:    image = _Manager.GetSampleImage(ElementType.SystemBackground169); break;
-                        case Media.ImageType.SystemWheel:       image = _Manager.GetSampleImage(ElementType.SystemWheel);   break;
-                        case Media.ImageType.SystemCarbonWheel: image = _Manager.GetSampleImage(ElementType.SystemWheelCarbon);    break;
-                        case Media.ImageType.SystemSteelWheel:  image = _Manager.GetSampleImage(ElementType.SystemWheelSteel);     break;
-                        case Media.ImageType.SystemBlackWhiteLogo: image = _Manager.GetSampleImage(ElementType.SystemLogoBW);    break;
-                        case Media.ImageType.SystemIcon:        image = _Manager.GetSampleImage(ElementType.SystemIcon);    break;
-                        case Media.ImageType.SystemMiniIcon:    image = _Manager.GetSampleImage(ElementType.SystemMiniIcon);break;
-                        case Media.ImageType.SystemPhoto:       image = _Manager.GetSampleImage(ElementType.SystemPhoto); break;
-                        case Media.ImageType.SystemPicture:     image = _Manager.GetSampleImage(ElementType.SystemPicture); break;
-                        case Media.ImageType.SystemController:  image = _Manager.GetSampleImage(ElementType.SystemController);break;
-                        case Media.ImageType.SystemScreenMarquee:image = _Manager.GetSampleImage(ElementType.SystemMarquee);  break;
-                        case Media.ImageType.SystemWallpaper:   image = _Manager.GetSampleImage(ElementType.SystemWallpaper);   break;
+                        case Media.ImageType.Screenshot:        image = _Manager.GetSampleImage(ElementType.WALLPAPER);  break;
+                        case Media.ImageType.TitleScreen:       image = _Manager.GetSampleImage(ElementType.TITLE_SCREENSHOT);  break;
+                        case Media.ImageType.FanArt:            image = _Manager.GetSampleImage(ElementType.FANART); break;
+                        case Media.ImageType.Box2D:             image = _Manager.GetSampleImage(ElementType.BOX_2D);  break;
+                        case Media.ImageType.Box2DSide:         image = _Manager.GetSampleImage(ElementType.BOX_2D_SIDE);    break;
+                        case Media.ImageType.Box2DBack:         image = _Manager.GetSampleImage(ElementType.BOX_2D_BACK);    break;
+                        case Media.ImageType.Box3D:             image = _Manager.GetSampleImage(ElementType.BOX_FULL);  break;
+                        case Media.ImageType.BoxTexture:        image = _Manager.GetSampleImage(ElementType.BOX_TEXTURE);   break;
+                        case Media.ImageType.Support:           image = _Manager.GetSampleImage(ElementType.BOX_SUPPORT);    break;
+                        case Media.ImageType.SupportTexture:    image = _Manager.GetSampleImage(ElementType.SUPPORT_TEXTURE);break;
+                        case Media.ImageType.Wheel:             image = _Manager.GetSampleImage(ElementType.WHEEL);  break;
+                        case Media.ImageType.CarbonWheel:       image = _Manager.GetSampleImage(ElementType.WHEEL_CARBON);  break;
+                        case Media.ImageType.SteelWheel:        image = _Manager.GetSampleImage(ElementType.WHEEL_STEEL);   break;
+                        case Media.ImageType.SteamGrid:         image = _Manager.GetSampleImage(ElementType.STEAMGRID);    break;
+                        case Media.ImageType.ScreenMarquee:     image = _Manager.GetSampleImage(ElementType.MARQUEE);break;
+                        case Media.ImageType.SmallScreenMarquee:image = _Manager.GetSampleImage(ElementType.MARQUEE_SMALL); break;
+                        case Media.ImageType.Marquee:           image = _Manager.GetSampleImage(ElementType.MARQUEE_HD);break;
+                        case Media.ImageType.SystemBezel169:    image = _Manager.GetSampleImage(ElementType.SYSTEM_BEZEL_169); break;
+                        case Media.ImageType.SystemWheel:       image = _Manager.GetSampleImage(ElementType.SYSTEM_WHEEL);   break;
+                        case Media.ImageType.SystemCarbonWheel: image = _Manager.GetSampleImage(ElementType.SYSTEM_WHEEL_CARBON);    break;
+                        case Media.ImageType.SystemSteelWheel:  image = _Manager.GetSampleImage(ElementType.SYSTEM_WHEEL_STEEL);     break;
+                        case Media.ImageType.SystemBlackWhiteLogo: image = _Manager.GetSampleImage(ElementType.SYSTEM_LOGO);    break;
+                        case Media.ImageType.SystemIcon:        image = _Manager.GetSampleImage(ElementType.SYSTEM_ICON);    break;
+                        case Media.ImageType.SystemMiniIcon:    image = _Manager.GetSampleImage(ElementType.SYSTEM_MINI_ICON);break;
+                        case Media.ImageType.SystemPhoto:       image = _Manager.GetSampleImage(ElementType.SYSTEM_PICTURE); break;
+                        case Media.ImageType.SystemPicture:     image = _Manager.GetSampleImage(ElementType.SYSTEM_FRONT_PICTURE); break;
+                        case Media.ImageType.SystemController:  image = _Manager.GetSampleImage(ElementType.CONTROLLER);break;
+                        case Media.ImageType.SystemScreenMarquee:image = _Manager.GetSampleImage(ElementType.SCREEN_MARQUEE);  break;
+                        case Media.ImageType.SystemWallpaper:   image = _Manager.GetSampleImage(ElementType.SYSTEM_WALLPAPER);   break;
                         case Media.ImageType.SystemBackgroundRecalbox: image = _Manager.GetSampleImage(ElementType.SystemBackgroundRecalboxV1);   break;
                         case Media.ImageType.SystemBackgroundRecalbox2: image = _Manager.GetSampleImage(ElementType.SystemBackgroundRecalboxV2); break;
-                        case Media.ImageType.SystemBezel43:    image = _Manager.GetSampleImage(ElementType.SystemBackground43);  break;
+                        case Media.ImageType.SystemBezel43:    image = _Manager.GetSampleImage(ElementType.SYSTEM_BEZEL_43);  break;
                         case Media.ImageType.SystemBox2D:       image = _Manager.GetSampleImage(ElementType.SystemBox2D);   break;
                         case Media.ImageType.SystemBox3D:       image = _Manager.GetSampleImage(ElementType.SystemBox3D);   break;
                         case Media.ImageType.SystemSupport:     image = _Manager.GetSampleImage(ElementType.SystemSupport); break;
@@ -371,13 +371,13 @@ namespace VelneVex.UI.Windows
                 case ScrapingState.Idle:                    sourceBitMap = VelneVex.Properties.Resources.scrapbuttonrun; break;
                 // While scraping or populating components, the button shows the cancel icon.
                 case ScrapingState.Scraping:
-                case ScrapingState.PopulatingComponents:
-                case ScrapingState.PopulateComponentsFinished:
+                case ScrapingState.Initialize:
+                case ScrapingState.Process:
                                                             sourceBitMap = VelneVex.Properties.Resources.scrapbuttoncancel; break;
                 // After a cancel or a finish, the button shows the OK icon until the state changes
                 // again.
-                case ScrapingState.ScrappingCanceled:
-                case ScrapingState.ScrappingFinished:       sourceBitMap = VelneVex.Properties.Resources.scrapbuttonok; break;
+                case ScrapingState.AbortedByUser:
+                case ScrapingState.Completed:               sourceBitMap = VelneVex.Properties.Resources.scrapbuttonok; break;
                 // A scraping state without an icon mapping throws.
                 default:                                    throw new NotImplementedException();
             }

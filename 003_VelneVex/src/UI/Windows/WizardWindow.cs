@@ -404,94 +404,94 @@ namespace VelneVex.UI.Windows
 				switch (media.Image)
 				{
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Screenshot:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Screenshot), Resources.WizardWindow_AddAutoSelectedMedia_Screenshot, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WALLPAPER), Resources.WizardWindow_AddAutoSelectedMedia_Screenshot, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.TitleScreen:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.TitleScreenshot), Resources.WizardWindow_AddAutoSelectedMedia_TitleScreenshot, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.TITLE_SCREENSHOT), Resources.WizardWindow_AddAutoSelectedMedia_TitleScreenshot, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.FanArt:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.FanArt), Resources.WizardWindow_AddAutoSelectedMedia_FanArt, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.FANART), Resources.WizardWindow_AddAutoSelectedMedia_FanArt, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Box2D:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Box2D), Resources.WizardWindow_AddAutoSelectedMedia_Box2D, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BOX_2D), Resources.WizardWindow_AddAutoSelectedMedia_Box2D, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Box2DBack:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Box2DBack), Resources.WizardWindow_AddAutoSelectedMedia_Box2DBack, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BOX_2D_BACK), Resources.WizardWindow_AddAutoSelectedMedia_Box2DBack, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Box3D:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Box3D), Resources.WizardWindow_AddAutoSelectedMedia_Box3D, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BOX_FULL), Resources.WizardWindow_AddAutoSelectedMedia_Box3D, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.BoxTexture:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BoxTexture), Resources.WizardWindow_AddAutoSelectedMedia_BoxTexture, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BOX_TEXTURE), Resources.WizardWindow_AddAutoSelectedMedia_BoxTexture, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Support:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Support2D), Resources.WizardWindow_AddAutoSelectedMedia_Support2D, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BOX_SUPPORT), Resources.WizardWindow_AddAutoSelectedMedia_Support2D, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SupportTexture:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SupportTexture), Resources.WizardWindow_AddAutoSelectedMedia_SupportTexture, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SUPPORT_TEXTURE), Resources.WizardWindow_AddAutoSelectedMedia_SupportTexture, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Wheel:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Wheel), Resources.WizardWindow_AddAutoSelectedMedia_Wheel, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WHEEL), Resources.WizardWindow_AddAutoSelectedMedia_Wheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.CarbonWheel:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WheelCarbon), Resources.WizardWindow_AddAutoSelectedMedia_CarbonWheel, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WHEEL_CARBON), Resources.WizardWindow_AddAutoSelectedMedia_CarbonWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SteelWheel:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WheelSteel), Resources.WizardWindow_AddAutoSelectedMedia_SteelWheel, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.WHEEL_STEEL), Resources.WizardWindow_AddAutoSelectedMedia_SteelWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SteamGrid:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SteamGrid), Resources.WizardWindow_AddAutoSelectedMedia_SteamGrid, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.STEAMGRID), Resources.WizardWindow_AddAutoSelectedMedia_SteamGrid, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.ScreenMarquee:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.ScreenMarquee), Resources.WizardWindow_AddAutoSelectedMedia_ScreenMarquee, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.MARQUEE), Resources.WizardWindow_AddAutoSelectedMedia_ScreenMarquee, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SmallScreenMarquee:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SmallScreenMarquee), Resources.WizardWindow_AddAutoSelectedMedia_SmallScreenMarquee, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.MARQUEE_SMALL), Resources.WizardWindow_AddAutoSelectedMedia_SmallScreenMarquee, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Marquee:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Marquee), Resources.WizardWindow_AddAutoSelectedMedia_Marquee, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.MARQUEE_HD), Resources.WizardWindow_AddAutoSelectedMedia_Marquee, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.Box2DSide:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.Box2DSide), Resources.WizardWindow_AddAutoSelectedMedia_Box2DSide, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.BOX_2D_SIDE), Resources.WizardWindow_AddAutoSelectedMedia_Box2DSide, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemBezel43:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemBezel43), Resources.WizardWindow_AddAutoSelectedMedia_SystemBezel43, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_BEZEL_43), Resources.WizardWindow_AddAutoSelectedMedia_SystemBezel43, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemBezel169:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemBezel169), Resources.WizardWindow_AddAutoSelectedMedia_SystemBezel169, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_BEZEL_169), Resources.WizardWindow_AddAutoSelectedMedia_SystemBezel169, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemWheel:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWheel), Resources.WizardWindow_AddAutoSelectedMedia_SystemWheel, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_WHEEL), Resources.WizardWindow_AddAutoSelectedMedia_SystemWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemCarbonWheel:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWheelCarbon), Resources.WizardWindow_AddAutoSelectedMedia_SystemCarbonWheel, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_WHEEL_CARBON), Resources.WizardWindow_AddAutoSelectedMedia_SystemCarbonWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemSteelWheel:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWheelSteel), Resources.WizardWindow_AddAutoSelectedMedia_SystemSteelWheel, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_WHEEL_STEEL), Resources.WizardWindow_AddAutoSelectedMedia_SystemSteelWheel, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemBlackWhiteLogo:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemBlackWhiteLogo), Resources.WizardWindow_AddAutoSelectedMedia_SystemBlackWhiteLogo, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_LOGO), Resources.WizardWindow_AddAutoSelectedMedia_SystemBlackWhiteLogo, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemIcon:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemIcon), Resources.WizardWindow_AddAutoSelectedMedia_SystemIcon, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_ICON), Resources.WizardWindow_AddAutoSelectedMedia_SystemIcon, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemMiniIcon:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemMiniIcon), Resources.WizardWindow_AddAutoSelectedMedia_SystemMiniIcon, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_MINI_ICON), Resources.WizardWindow_AddAutoSelectedMedia_SystemMiniIcon, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemPhoto:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemPhoto), Resources.WizardWindow_AddAutoSelectedMedia_SystemPhoto, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_PICTURE), Resources.WizardWindow_AddAutoSelectedMedia_SystemPhoto, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemPicture:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemPicture), Resources.WizardWindow_AddAutoSelectedMedia_SystemPicture, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_FRONT_PICTURE), Resources.WizardWindow_AddAutoSelectedMedia_SystemPicture, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemController:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemController), Resources.WizardWindow_AddAutoSelectedMedia_SystemController, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.CONTROLLER), Resources.WizardWindow_AddAutoSelectedMedia_SystemController, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemScreenMarquee:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemScreenMarquee), Resources.WizardWindow_AddAutoSelectedMedia_SystemScreenMarquee, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SCREEN_MARQUEE), Resources.WizardWindow_AddAutoSelectedMedia_SystemScreenMarquee, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.SystemWallpaper:
-					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SystemWallpaper), Resources.WizardWindow_AddAutoSelectedMedia_SystemWallpaper, media.OutputFolder, ref nextTop);
+					AddAutoSelectedMedia(panel, _Manager.GetSampleImage(ElementType.SYSTEM_WALLPAPER), Resources.WizardWindow_AddAutoSelectedMedia_SystemWallpaper, media.OutputFolder, ref nextTop);
 					break;
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.MarkIcon:
 				case JaltevanLibrary2.Configuration.System.Media.ImageType.MarkBlackWhiteLogo:
