@@ -1560,7 +1560,7 @@ namespace VelneVex
 
             if ( systems.Length == 0 )
             {
-                ( ( IGlobalReporting ) this ).NotifyScraperState( ScrapingState.IDLE );
+                ( ( IGlobalReporting ) this ).NotifyScraperState( ScrapingState.Idle );
                 return;
             }
 

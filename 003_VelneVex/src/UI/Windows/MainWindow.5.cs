@@ -218,9 +218,9 @@ namespace VelneVex.UI.Windows
             // goes away even while an abort is in progress.
             switch (_ScrapingState)
             {
-                case ScrapingState.Preparing:
+                case ScrapingState.Initialize:
                 case ScrapingState.Scraping:
-                case ScrapingState.Writting:
+                case ScrapingState.Process:
                     _Manager.AbortScrapping();
                     break;
             }

@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using JaltevanLibrary2.ScreenScraper.Objects.SubObjects;
 
 namespace JaltevanLibrary2.ScreenScraper.Objects;
@@ -7,10 +8,12 @@ namespace JaltevanLibrary2.ScreenScraper.Objects;
 /// </summary>
 public class SystemsResponse
 {
+    [JsonPropertyName("response")]
     public SystemsList Response { get; set; }
 
     public class SystemsList
     {
+        [JsonPropertyName("systemes")]
         public SystemObject[] Systems { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Text.Json.Serialization;
+
 namespace JaltevanLibrary2.ScreenScraper.Objects.SubObjects;
 
 /// <summary>
@@ -6,12 +8,20 @@ namespace JaltevanLibrary2.ScreenScraper.Objects.SubObjects;
 /// </summary>
 public class MediaObject
 {
+    [JsonPropertyName("type")]
     public string Type { get; set; }
+    [JsonPropertyName("parent")]
     public string Parent { get; set; }
+    [JsonPropertyName("url")]
     public string Url { get; set; }
+    [JsonPropertyName("region")]
     public string Region { get; set; }
+    [JsonPropertyName("crc")]
     public string Crc { get; set; }
+    [JsonPropertyName("md5")]
     public string Md5 { get; set; }
+    [JsonPropertyName("sha1")]
     public string Sha1 { get; set; }
+    [JsonPropertyName("format")]
     public string Format { get; set; }
 }
