@@ -210,11 +210,15 @@ namespace MaterialSkin
             return Skin.GetApplicationBackgroundColor();
         }
 
-        // Clears with the opaque parent colour, then lays a (semi-)transparent BackColor over it.
+        // Clears with the opaque parent colour, then lays a semi-transparent BackColor over it; an
+        // opaque BackColor (such as the Button default) gives way to the skin's background.
         public static void Background(Control control, Graphics g)
         {
             g.Clear(OpaqueBackColor(control.Parent));
-            Fill(g, control.BackColor, control.ClientRectangle);
+            if (control.BackColor.A < 255)
+            {
+                Fill(g, control.BackColor, control.ClientRectangle);
+            }
         }
 
         public static void Fill(Graphics g, Color color, Rectangle r)
