@@ -914,10 +914,8 @@ namespace VelneVex.UI.Windows
 				break;
 			case WizardPage.Summary:
 				ButtonBack.Text = Resources.WizardWindow_DisplayWizardPage_Back;
-				ButtonNext.Text = Resources.WizardWindow_DisplayWizardPage_Next;
-				// On the summary page the Cancel button carries the finish text, but its click
-				// still takes the Cancel branch, which closes without setting _Finished or saving.
-				ButtonCancel.Text = Resources.WizardWindow_DisplayWizardPage_Finish;
+				ButtonNext.Text = Resources.WizardWindow_DisplayWizardPage_Finish;
+				ButtonCancel.Text = Resources.WizardWindow_DisplayWizardPage_Cancel;
 				break;
 			default:
 				throw new NotImplementedException();
