@@ -1,3 +1,5 @@
+using System.IO;
+
 namespace JaltevanLibrary2.Scraping;
 
 internal enum GameStatus
@@ -20,12 +22,24 @@ internal sealed class ScrapedGame
     {
         File = file;
         MediaFiles = new string[mediacount];
+        Tags = FileNameTags.Parse(Path.GetFileName(file));
+        Regions = Tags.Regions.Length > 0 ? string.Join(",", Tags.Regions) : null;
     }
 
     /// <summary>
     /// Full path of the ROM file.
     /// </summary>
     public string File { get; }
+    public FileNameTags Tags { get; }
+    /// <summary>
+    /// Null until the file is read.
+    /// </summary>
+    public RomHasher.Hashes Hashes { get; set; }
+    /// <summary>
+    /// The file's CRC was computed and the web API does not know it: the game is unknown, or was
+    /// found by name.
+    /// </summary>
+    public bool UnknownCrc { get; set; }
     public GameStatus Status { get; set; } = GameStatus.Failed;
     public int Id { get; set; }
     public string Name { get; set; }
@@ -43,7 +57,16 @@ internal sealed class ScrapedGame
     public string Developer { get; set; }
     public string Publisher { get; set; }
     /// <summary>
-    /// The ROM's regions, comma-separated ("us,eu").
+    /// A favourite of the web API's staff.
+    /// </summary>
+    public bool TopStaff { get; set; }
+    /// <summary>
+    /// The age rating in the chosen system, e.g. "PEGI 12"; null when unknown.
+    /// </summary>
+    public string Classification { get; set; }
+    /// <summary>
+    /// The ROM's regions, comma-separated ("us,eu"): those the web API gives, else those of the
+    /// file name (these first when the settings say so); null when unknown.
     /// </summary>
     public string Regions { get; set; }
     /// <summary>

@@ -97,11 +97,18 @@ internal sealed class ScrapingRun
             return;
         }
 
+        var output = system.GameList.OutputFile;
+        if (string.IsNullOrWhiteSpace(output))
+            output = ConfigurationHelper.GetDefaultGameListFullPath(_FrontEnd.Type, system.GameList.Type);
+        var listfile = paths.Resolve(output);
+
         _Logger?.Info("System {0}: scraping {1}", system.SystemId, paths.RomFolder);
         var scraper = new SystemScraper(system, paths, CreateApi(system), _Game, _Logger, _Sampler, _Ct);
         var files = RomFiles.List(paths.RomFolder, system.GamesAndRoms.FileExtensions, scraper.MediaFolders, count => _Global.NotifyGameProgression(0, count), _Logger, _Ct);
         _Global.NotifyGameProgression(0, files.Count);
         _Logger?.Info("System {0}: {1} game file(s)", system.SystemId, files.Count);
+        if (files.Count > 0)
+            scraper.EmptyOutputFolders(listfile);
 
         var games = RunEngines(scraper, files, engines);
         if (games.Count == 0)
@@ -116,10 +123,10 @@ internal sealed class ScrapingRun
         }
 
         _Global.NotifyScraperState(ScrapingState.Process);
-        var output = system.GameList.OutputFile;
-        if (string.IsNullOrWhiteSpace(output))
-            output = ConfigurationHelper.GetDefaultGameListFullPath(_FrontEnd.Type, system.GameList.Type);
-        new GameListWriter(system, paths, scraper.Targets, _Logger).Write(paths.Resolve(output), games);
+        var writer = new GameListWriter(system, paths, scraper.Targets, _Game, _Logger);
+        writer.Write(listfile, games);
+        if (system.Miscellaneous.SaveFCRCMissing)
+            writer.WriteMissingCrcs(system.GameList.Type == GameList.ListType.Disabled ? null : listfile, games);
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography;
 using System.Threading;
 using JaltevanLibrary2.Configuration;
 using JaltevanLibrary2.Configuration.System;
@@ -47,6 +48,10 @@ internal sealed class MediaTarget
     /// The layout of a mix; null for a file media.
     /// </summary>
     public ImageComposition Composition { get; set; }
+    /// <summary>
+    /// When the media is optimised, the files saved so far by the SHA1 of their content.
+    /// </summary>
+    public Dictionary<string, string> Saved { get; } = new Dictionary<string, string>();
 
     public bool IsPicture => Composition != null || Media.Type == Media.MediaType.Image;
     public bool CanBeFetched => Composition != null || Names.Length > 0;
@@ -97,6 +102,7 @@ internal sealed class SystemScraper
             _Reporting.NotifyHashingFile(engine);
             var method = _System.Miscellaneous.Method;
             var hashes = RomHasher.Compute(file, method != Miscellaneous.DatabaseMatchingMethod.BY_FOLDER_NAME, _Ct);
+            game.Hashes = hashes;
 
             _Reporting.NotifyRequestingScreenScraper(engine);
             var data = Lookup(filename, hashes, method, out var status);
@@ -104,6 +110,10 @@ internal sealed class SystemScraper
                 return null;
 
             game.Status = status;
+            // Not found, or found by name: the service does not know the file's CRC.
+            var knowncrc = data?.Rom?.Crc;
+            game.UnknownCrc = hashes.Crc != null && (status == GameStatus.NotFound
+                || (status == GameStatus.Found && !string.IsNullOrEmpty(knowncrc) && !string.Equals(knowncrc, hashes.Crc, StringComparison.OrdinalIgnoreCase)));
             switch (status)
             {
                 case GameStatus.NotFound:
@@ -117,7 +127,7 @@ internal sealed class SystemScraper
             }
 
             _Reporting.StatisticIncreaseGameFound(1);
-            GameTexts.Fill(game, data, _System.Miscellaneous);
+            GameTexts.Fill(game, data, _System.MetaData, _System.Miscellaneous);
             FetchMedia(engine, game, data);
             if (_Ct.IsCancellationRequested)
                 return null;
@@ -149,6 +159,43 @@ internal sealed class SystemScraper
     /// Every folder a media is written to.
     /// </summary>
     public IEnumerable<string> MediaFolders => Targets.Select(t => t.Folder).Distinct(StringComparer.OrdinalIgnoreCase);
+
+    /// <summary>
+    /// Deletes what the output folders of the media marked EmptyOutputFolder hold, except a
+    /// folder holding the ROM folder or the game list, which is left as it is.
+    /// </summary>
+    public void EmptyOutputFolders(string gamelist)
+    {
+        foreach (var folder in Targets.Where(t => t.Media.EmptyOutputFolder).Select(t => t.Folder).Distinct(StringComparer.OrdinalIgnoreCase))
+        {
+            if (!Directory.Exists(folder))
+                continue;
+            if (Inside(folder, _Paths.RomFolder) || (!string.IsNullOrEmpty(gamelist) && Inside(folder, gamelist)))
+            {
+                _Logger?.Warning("System {0}: {1} holds the ROM folder or the game list, it is not emptied", _System.SystemId, folder);
+                continue;
+            }
+
+            _Logger?.Info("System {0}: emptying {1}", _System.SystemId, folder);
+            try
+            {
+                foreach (var file in Directory.GetFiles(folder))
+                    File.Delete(file);
+                foreach (var sub in Directory.GetDirectories(folder))
+                    Directory.Delete(sub, true);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                _Reporting.StatisticIncreaseErrors(1);
+                _Logger?.Warning("System {0}: cannot empty {1}: {2}", _System.SystemId, folder, ex.Message);
+            }
+        }
+    }
+
+    private static bool Inside(string folder, string path)
+    {
+        return string.Equals(folder, path, StringComparison.OrdinalIgnoreCase) || ScrapingPaths.RelativeTo(folder, path) != null;
+    }
 
     private MediaTarget[] CreateTargets()
     {
@@ -268,9 +315,7 @@ internal sealed class SystemScraper
         _Reporting.StatisticIncreaseDownloadedMedia(1);
 
         var format = data.Medias.FirstOrDefault(m => m?.Url == url)?.Format;
-        var path = MediaPath(target, game.File, Extension(format, url, target.Media.Type));
-        Save(path, content);
-        return path;
+        return Store(target, game.File, Extension(format, url, target.Media.Type), content);
     }
 
     private string SaveMix(MediaTarget target, ScrapedGame game, GameObject data)
@@ -294,9 +339,7 @@ internal sealed class SystemScraper
             using (var output = new MemoryStream())
             {
                 mix.Save(output, ImageFormat.Png);
-                var path = MediaPath(target, game.File, ".png");
-                Save(path, output.ToArray());
-                return path;
+                return Store(target, game.File, ".png", output.ToArray());
             }
         }
         finally
@@ -329,6 +372,34 @@ internal sealed class SystemScraper
         var sub = string.Equals(romdir, _Paths.RomFolder, StringComparison.OrdinalIgnoreCase) ? "" : ScrapingPaths.RelativeTo(_Paths.RomFolder, romdir) ?? "";
         var name = Path.GetFileNameWithoutExtension(romfile) + target.Suffix + extension;
         return Path.Combine(target.Folder, sub.Replace('/', Path.DirectorySeparatorChar), name);
+    }
+
+    /// <summary>
+    /// Saves a media file, resized when it is a picture. An optimised media saves a content once:
+    /// a game whose file would be identical to an earlier one gets the path of that one.
+    /// </summary>
+    private string Store(MediaTarget target, string romfile, string extension, byte[] content)
+    {
+        if (target.IsPicture)
+            content = Pictures.Resize(content, target.Media, ref extension);
+        var path = MediaPath(target, romfile, extension);
+        if (!target.Media.Optimize)
+        {
+            Save(path, content);
+            return path;
+        }
+
+        string key;
+        using (var sha1 = SHA1.Create())
+            key = Convert.ToBase64String(sha1.ComputeHash(content));
+        lock (target.Saved)
+        {
+            if (target.Saved.TryGetValue(key, out var saved) && File.Exists(saved))
+                return saved;
+            Save(path, content);
+            target.Saved[key] = path;
+        }
+        return path;
     }
 
     private void Save(string path, byte[] content)

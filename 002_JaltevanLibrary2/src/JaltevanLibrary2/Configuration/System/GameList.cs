@@ -30,12 +30,16 @@ public class GameList
     }
 
     /// <summary>
-    /// The values are the indexes of the folder rolling button's items.
+    /// The values are the indexes of the folder rolling button's items: no folder entry, folder
+    /// entries with a grey folder picture, or with a patchwork of their games' first picture media
+    /// or of all their picture media.
     /// </summary>
     public enum FolderProcessing
     {
         IGNORE = 0,
         SCRAPE = 1,
+        PATCHWORK_FIRST_MEDIA = 2,
+        PATCHWORK_ALL_MEDIA = 3,
     }
 
     [Flags]

@@ -15,7 +15,8 @@ public class MetaData
     }
 
     /// <summary>
-    /// The file-name tags added to a game's name; ORIGINAL_NAME keeps the file's own name.
+    /// The file-name tags added to a game's name. ORIGINAL_NAME (arcade, whose file names are
+    /// short names) keeps the service's name: none is made from the file name or decorated.
     /// </summary>
     [Flags]
     public enum Decorations

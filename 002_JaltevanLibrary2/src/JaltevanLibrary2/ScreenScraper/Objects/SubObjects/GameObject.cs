@@ -1,10 +1,12 @@
+using System.Text.Json;
 using System.Text.Json.Serialization;
 
 namespace JaltevanLibrary2.ScreenScraper.Objects.SubObjects;
 
 /// <summary>
 /// A game found by the web API: names by region, descriptions by language, release dates by
-/// region, genres, players, rating (out of 20), developer, publisher, the matched ROM and media.
+/// region, genres, players, rating (out of 20), developer, publisher, age ratings, the staff's
+/// favourite flag, the matched ROM and media.
 /// </summary>
 public class GameObject
 {
@@ -26,6 +28,16 @@ public class GameObject
     public TextObject Developer { get; set; }
     [JsonPropertyName("editeur")]
     public TextObject Publisher { get; set; }
+    /// <summary>
+    /// By rating system ("PEGI", "ESRB", ...).
+    /// </summary>
+    [JsonPropertyName("classifications")]
+    public ClassificationObject[] Classifications { get; set; }
+    /// <summary>
+    /// "1" (or 1) for a favourite of the staff; kept as read, as the service writes it either way.
+    /// </summary>
+    [JsonPropertyName("topstaff")]
+    public JsonElement TopStaff { get; set; }
     [JsonPropertyName("rom")]
     public RomObject Rom { get; set; }
     [JsonPropertyName("medias")]
@@ -50,6 +62,17 @@ public class TextObject
 {
     [JsonPropertyName("id")]
     public int Id { get; set; }
+    [JsonPropertyName("text")]
+    public string Text { get; set; }
+}
+
+/// <summary>
+/// An age rating: Type is the rating system ("PEGI"), Text the rating ("12").
+/// </summary>
+public class ClassificationObject
+{
+    [JsonPropertyName("type")]
+    public string Type { get; set; }
     [JsonPropertyName("text")]
     public string Text { get; set; }
 }
