@@ -16,7 +16,7 @@ namespace GameDataServer;
 /// mediaSysteme.php and mediaJeu.php. The account is given by ssid and sspassword: 401 without
 /// one where it is needed, 403 when it is wrong. Each request of a known account to the system
 /// list or a game counts towards its daily quota (430 past it) and takes one of its threads
-/// while it runs (429 when none is free).
+/// while it runs (429 when none is free). Addresses under /update/ are the update host's.
 /// </summary>
 internal class Api
 {
@@ -25,6 +25,7 @@ internal class Api
 
     private readonly DataSet _Data;
     private readonly MediaStore _Media;
+    private readonly UpdateHost _Updates;
     private readonly Dictionary<string, Usage> _Usage = new Dictionary<string, Usage>(StringComparer.OrdinalIgnoreCase);
 
     private class Usage
@@ -34,10 +35,11 @@ internal class Api
         public int Running;
     }
 
-    public Api(DataSet data, MediaStore media)
+    public Api(DataSet data, MediaStore media, UpdateHost updates)
     {
         _Data = data;
         _Media = media;
+        _Updates = updates;
     }
 
     public void Handle(HttpListenerContext context)
@@ -71,6 +73,8 @@ internal class Api
         var slash = path.LastIndexOf('/');
         var baseAddress = context.Request.Url.GetLeftPart(UriPartial.Authority) + path.Substring(0, slash);
         var query = context.Request.QueryString;
+        if (path.StartsWith("/update/", StringComparison.Ordinal))
+            return Update(context, path.Substring("/update/".Length));
 
         switch (path.Substring(slash + 1).ToLowerInvariant())
         {
@@ -191,6 +195,12 @@ internal class Api
                 },
             });
         });
+    }
+
+    private int Update(HttpListenerContext context, string name)
+    {
+        var content = _Updates.Get(name, new Uri(context.Request.Url, "/update/"), out var contenttype);
+        return content == null ? Text(context, 404, "No such update file") : Write(context, 200, contenttype, content);
     }
 
     private int Media(HttpListenerContext context, string key)

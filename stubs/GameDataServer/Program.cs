@@ -9,20 +9,22 @@ namespace GameDataServer;
 internal static class Program
 {
     /// <summary>
-    /// mono GameDataServer.exe &lt;port&gt; [data folder]: serves http://127.0.0.1:&lt;port&gt;/ (the client's
-    /// base address is http://127.0.0.1:&lt;port&gt;/api2) until it is stopped.
+    /// mono GameDataServer.exe &lt;port&gt; [data folder] [update folder]: serves http://127.0.0.1:&lt;port&gt;/
+    /// (the client's base address is http://127.0.0.1:&lt;port&gt;/api2, the update host's
+    /// http://127.0.0.1:&lt;port&gt;, from the update folder, by default the data folder's "update")
+    /// until it is stopped.
     /// </summary>
     private static int Main(string[] args)
     {
         if (args.Length < 1 || !int.TryParse(args[0], out var port) || port < 1 || port > 65535)
         {
-            Console.Error.WriteLine("usage: GameDataServer <port> [data folder]");
+            Console.Error.WriteLine("usage: GameDataServer <port> [data folder] [update folder]");
             return 2;
         }
 
         var folder = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
         var data = DataSet.Load(Path.Combine(folder, "gamedata.json"));
-        var api = new Api(data, new MediaStore(data));
+        var api = new Api(data, new MediaStore(data), new UpdateHost(args.Length > 2 ? args[2] : Path.Combine(folder, "update")));
 
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");

@@ -142,7 +142,7 @@ namespace VelneVex.Update
         /// <param name="stream"></param>
         /// <param name="gui"></param>
         /// <returns></returns>
-        private bool VerifyArchive(MemoryStream stream, IUpdateProgress gui)
+        internal bool VerifyArchive(MemoryStream stream, IUpdateProgress gui)
         {
             gui.NotifyUpdateState(UpdateState.Verify);
             gui.NotifyProgression(0);
@@ -201,7 +201,7 @@ namespace VelneVex.Update
             return true;
         }
 
-        private bool RollbackMovedFiles(Stream zip, string applicationfolder, string tmpfolder)
+        internal bool RollbackMovedFiles(Stream zip, string applicationfolder, string tmpfolder)
         {
             _Logger.Warning("Start rollbacking old files...");
             zip.Seek(0, SeekOrigin.Begin);
@@ -233,7 +233,7 @@ namespace VelneVex.Update
             }
         }
         
-        private bool MoveConflictingFiles(Stream zip, string applicationfolder, string tmpfolder)
+        internal bool MoveConflictingFiles(Stream zip, string applicationfolder, string tmpfolder)
         {
             _Logger.Info("Start moving old files...");
             zip.Seek(0, SeekOrigin.Begin);
@@ -269,7 +269,7 @@ namespace VelneVex.Update
             }
         }
 
-        private bool InstallNewFiles(Stream zip, string applicationfolder, IUpdateProgress gui)
+        internal bool InstallNewFiles(Stream zip, string applicationfolder, IUpdateProgress gui)
         {
             _Logger.Info("Start unzipping new files...");
             zip.Seek(0, SeekOrigin.Begin);
@@ -307,7 +307,7 @@ namespace VelneVex.Update
         private bool Install(MemoryStream stream, IUpdateProgress gui, Version currentversion)
         {
             _Logger.Info("Start installing new files...");
-            var assemblyLocation = Assembly.GetExecutingAssembly().CodeBase;
+            var assemblyLocation = new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
             var application = new Uri(Path.GetDirectoryName(assemblyLocation));
             var applicationfolder = application.LocalPath;
             var tmpfolder = Path.Combine(applicationfolder,
@@ -334,7 +334,7 @@ namespace VelneVex.Update
         }
 
 
-        private int CompareVersion(Version a, Version b)
+        internal int CompareVersion(Version a, Version b)
         {
             int value = a.Major - b.Major;
             if (value != 0) return value;
@@ -555,7 +555,7 @@ namespace VelneVex.Update
                 }
                 logger.Verbose("Previous process completed in {0} milliseconds", (int)(DateTime.UtcNow - start).TotalMilliseconds);
                 
-                var application = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase));
+                var application = new Uri(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath));
                 foreach (var folder in Directory.GetDirectories(application.LocalPath, _BaseTempFolders + "*",
                     SearchOption.TopDirectoryOnly))
                 {
