@@ -179,6 +179,8 @@ internal class Api
                         genres = (game.Genres ?? new GenreData[0]).Select(g => new { id = g.Id, noms = ByLanguage(g.Names) }),
                         joueurs = new { text = game.Players },
                         note = new { text = game.Rating.ToString() },
+                        classifications = (game.Classifications ?? new Dictionary<string, string>()).Select(c => new { type = c.Key, text = c.Value }),
+                        topstaff = game.TopStaff ? "1" : "0",
                         developpeur = new { text = game.Developer },
                         editeur = new { text = game.Publisher },
                         rom = new

@@ -83,6 +83,11 @@ internal class GameData
     /// Out of 20.
     /// </summary>
     public int Rating { get; set; }
+    /// <summary>
+    /// Age ratings by rating system, e.g. "PEGI": "3".
+    /// </summary>
+    public Dictionary<string, string> Classifications { get; set; }
+    public bool TopStaff { get; set; }
     public string Developer { get; set; }
     public string Publisher { get; set; }
     public string[] Media { get; set; }
