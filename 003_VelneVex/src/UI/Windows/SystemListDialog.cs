@@ -434,7 +434,7 @@ namespace VelneVex.UI.Windows
 		public static RetroSystem[] SelectConfiguredSystem(Manager manager)
 		{
 			var form = SystemListDialog.Instance(manager);
-			form.PrepareWindow(Properties.Resources.SystemListDialog_SelectSupportedSystem_SelectOneOrMoreSupportedSystems);
+			form.PrepareWindow(Properties.Resources.SystemListDialog_SelectConfiguredSystem_SelectAConfiguredSystem);
 			form.Type = ListType.ConfiguredSystems;
 			form.BuildSystemList();
 			if (form.ShowDialog() == DialogResult.OK)
