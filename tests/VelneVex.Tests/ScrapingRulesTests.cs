@@ -21,9 +21,6 @@ namespace VelneVex.Tests
     /// </summary>
     public class ScrapingRulesTests : IClassFixture<GameDataServerFixture>, IDisposable
     {
-        private static readonly uint[] _CrcTable = Enumerable.Range(0, 256)
-            .Select(n => Enumerable.Range(0, 8).Aggregate((uint)n, (c, _) => (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1))
-            .ToArray();
 
         private const uint _Tetris = 0x22EACAB6, _Kirby = 0x6D0D51B0, _Unknown = 0x12345678;
 
@@ -39,67 +36,7 @@ namespace VelneVex.Tests
             Directory.Delete(_Root, true);
         }
 
-        sealed class Recorder : IGlobalReporting, IGameReporting, IJaltevanLogger
-        {
-            public readonly ManualResetEventSlim Ended = new ManualResetEventSlim();
-
-            public void NotifyScraperState(ScrapingState state) { if (state == ScrapingState.Completed || state == ScrapingState.AbortedByUser) Ended.Set(); }
-            public void NotifyWorkEngine(int workEngines) { }
-            public void NotifyWorkingOnSystem(Guid uniqueid) { }
-            public void NotifyGameProgression(int lastFileProcessed, int totalFileToProcess) { }
-            public void NotifySystemProgression(int lastSystemProcessed, int totalSystemToProcess) { }
-            public void NotifyError(int errorCode) { }
-            public void NotifyStartNewGame(int scrapengineindex, string filename) { }
-            public void NotifyHashingFile(int scrapengineindex) { }
-            public void NotifyRequestingScreenScraper(int scrapengineindex) { }
-            public void NotifyRequestingMedia(int scrapengineindex, int mediaindex, int mediatotal) { }
-            public void NotifySavingAll(int scrapengineindex) { }
-            public void NotifyStopGame(int scrapengineindex) { }
-            public void StatisticIncreaseMediaFoundPercent(int mediafound, int mediatotal) { }
-            public void StatisticIncreaseTotalHttpRequest(int count) { }
-            public void StatisticIncreaseGameFound(int count) { }
-            public void StatisticIncreaseGameFavorite(int count) { }
-            public void StatisticIncreaseGameHidden(int count) { }
-            public void StatisticIncreaseGameNotFound(int count) { }
-            public void StatisticIncreaseErrors(int count) { }
-            public void StatisticIncreaseDownloadedMedia(int count) { }
-            public void StatisticIncreaseSavedMedia(int count) { }
-            public void StatisticIncreaseCachedRequests(int count) { }
-            public void DisplayReportRandomScrapedPicture(Image image) { }
-            public IJaltevanLogger Clone(bool verbose, bool tofile) => this;
-            public void Verbose(string format, params object[] args) { }
-            public void Info(string format, params object[] args) { }
-            public void Warning(string format, params object[] args) { }
-            public void Error(string format, params object[] args) { }
-            public void Fatal(string format, params object[] args) { }
-            public void Exception(Exception e) { }
-        }
-
-        /// <summary>
-        /// Zeros ending with the four bytes that give the file this CRC32.
-        /// </summary>
-        void WriteRom(string path, uint crc, int size = 4096)
-        {
-            var content = new byte[size];
-            var register = 0xFFFFFFFFu;
-            for (var i = 0; i < size - 4; i++)
-                register = _CrcTable[(register ^ content[i]) & 0xFF] ^ (register >> 8);
-
-            var wanted = ~crc;
-            var indexes = new int[4];
-            for (var k = 3; k >= 0; k--)
-            {
-                indexes[k] = Array.FindIndex(_CrcTable, t => t >> 24 == wanted >> 24);
-                wanted = (wanted ^ _CrcTable[indexes[k]]) << 8;
-            }
-            for (var k = 0; k < 4; k++)
-            {
-                content[size - 4 + k] = (byte)(indexes[k] ^ (register & 0xFF));
-                register = _CrcTable[indexes[k]] ^ (register >> 8);
-            }
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(_Root, path)));
-            File.WriteAllBytes(Path.Combine(_Root, path), content);
-        }
+        void WriteRom(string path, uint crc, int size = 4096) => TestRoms.Write(Path.Combine(_Root, path), size, crc);
 
         RetroSystem NewSystem(int id, string folder, string[] extensions, params Media[] medias)
         {
@@ -118,7 +55,7 @@ namespace VelneVex.Tests
 
         static void Run(params RetroSystem[] systems)
         {
-            var recorder = new Recorder();
+            var recorder = new ScrapingRecorder();
             Service.ServiceInstance().RunScrapingAsync(new Account { Login = "player", Password = "secret", Threads = 4 }, new FrontEnd { Type = FrontEnd.FrontEndType.Retropie }, systems, recorder, recorder, recorder);
             Assert.True(recorder.Ended.Wait(TimeSpan.FromSeconds(60)), "the run did not end");
         }
