@@ -1060,7 +1060,10 @@ namespace VelneVex.UI.Windows
 
 		private void ButtonTestAccount_Click(object sender, EventArgs e)
 		{
-			_Manager.CheckAccount(EditLogin.Text, EditPassword.Text, out var threadsallowed, out long _, out long _);
+			_Manager.CheckAccount(EditLogin.Text, EditPassword.Text, out var threadsallowed, out long requestsLimit, out long _);
+			_Manager.Configuration.ScreenScraperAccount.Threads = threadsallowed;
+			_Manager.Configuration.ScreenScraperAccount.RequestsLimit = requestsLimit;
+			_Manager.SaveConfiguration();
 			// A zero thread count is treated as failed authentication.
 			ButtonTestAccount.Text = ((threadsallowed != 0) ? string.Format(Resources.WizardWindow_ButtonTestAccount_Click_0ThreadSEnabled, threadsallowed) : Resources.MainWindow_ButtonTestAccount_Click_AuthenticationFailedRN1ThreadDefault);
 			ButtonTestAccount.Tag = this;
