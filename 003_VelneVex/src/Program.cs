@@ -71,7 +71,8 @@ namespace VelneVex
                 }
 
 
-                // Updating
+                // Updating; the UI thread makes the Windows Forms context first, so later windows marshal to it
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 AutoUpdate updater = new AutoUpdate(BaseUrl);
                 var updateSuccessful = Task.Run(async () => await updater.UpdateAsync(manager)).GetAwaiter().GetResult();
                 if (updateSuccessful)
