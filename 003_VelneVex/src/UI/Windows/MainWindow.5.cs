@@ -222,6 +222,7 @@ namespace VelneVex.UI.Windows
                 case ScrapingState.Scraping:
                 case ScrapingState.Process:
                     _Manager.AbortScrapping();
+                    _Timer.Disable();
                     break;
             }
         }
