@@ -83,6 +83,7 @@ public sealed partial class MainWindow : MaterialForm, IGlobalReporting, IGameRe
         EditResizeHeight.TabStop = false;
         EditResizeHeight.TextAlign = HorizontalAlignment.Left;
         EditResizeHeight.UseSystemPasswordChar = false;
+        EditResizeHeight.TextChanged += EditResizeHeight_TextChanged;
         // 
         // EditResizeWidth
         // 
@@ -98,6 +99,7 @@ public sealed partial class MainWindow : MaterialForm, IGlobalReporting, IGameRe
         EditResizeWidth.TabStop = false;
         EditResizeWidth.TextAlign = HorizontalAlignment.Left;
         EditResizeWidth.UseSystemPasswordChar = false;
+        EditResizeWidth.TextChanged += EditResizeWidth_TextChanged;
         // 
         // CheckBoxMediaEmptyOutputFolder
         // 

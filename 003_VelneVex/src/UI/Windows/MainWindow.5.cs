@@ -497,6 +497,7 @@ namespace VelneVex.UI.Windows
             switchbutton.Icon = _Manager.GetBestWheel(systemid);
             (switchbutton.Tag as RetroSystem).SystemId = systemid;
             RefreshBottomSystem(systemid);
+            _Manager.SaveConfiguration();
         }
 
         private void ButtonFrontEndDec_Click(object sender, EventArgs e)

@@ -60,6 +60,7 @@ public sealed partial class MainWindow :
                         new ConfigurationHelper.SystemSplit(system.SystemId, system.SecondarySystemIds),
                         system.GamesAndRoms.Path);
 
+                _Manager.SaveConfiguration();
                 ConfigurationToComponents(RefreshType.All);
             }
         }
@@ -79,6 +80,7 @@ public sealed partial class MainWindow :
                 _Manager.ResetSystem((RetroSystemOverride)_CurrentSelectedSystem,
                     new ConfigurationHelper.SystemSplit(_CurrentSelectedSystem.SystemId, _CurrentSelectedSystem.SecondarySystemIds),
                     _CurrentSelectedSystem.GamesAndRoms.Path);
+                _Manager.SaveConfiguration();
                 ConfigurationToComponents(RefreshType.All);
             }
         }
@@ -504,6 +506,7 @@ public sealed partial class MainWindow :
         PanelMediaInner.ResumeLayout();
 
         MediaButtonClick((MaterialFlatFlipFlopButton)controls[target], null);
+        _Manager.SaveConfiguration();
     }
 
     private void ButtonMediaMoveToLeft_Click(object sender, EventArgs e)
