@@ -78,6 +78,8 @@ namespace VelneVex.Tests
                 Member<Control>(window, "EditResizeWidth").Text = "320";
                 var saved = new Manager().Configuration.AllSystems.Medias;
                 Assert.Equal(320, saved[0].ResizeWidthValue);
+                Member<Control>(window, "EditResizeWidth").Text = "";
+                Assert.Equal(320, new Manager().Configuration.AllSystems.Medias[0].ResizeWidthValue);
 
                 Click(window, "ButtonMediaMoveRight_Click");
                 saved = new Manager().Configuration.AllSystems.Medias;

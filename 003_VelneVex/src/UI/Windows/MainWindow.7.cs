@@ -356,9 +356,9 @@ public sealed partial class MainWindow :
         if (_ComponentRefreshing)
             return;
 
-        if (FilterDigitOnlyText(EditResizeHeight))
+        if (FilterDigitOnlyText(EditResizeHeight) && int.TryParse(EditResizeHeight.Text, out var height))
         {
-            GetSelectedMedia().ResizeHeightValue = int.Parse(EditResizeHeight.Text);
+            GetSelectedMedia().ResizeHeightValue = height;
             _Manager.SaveConfiguration();
         }
     }
@@ -368,9 +368,9 @@ public sealed partial class MainWindow :
         if (_ComponentRefreshing)
             return;
 
-        if (FilterDigitOnlyText(EditResizeWidth))
+        if (FilterDigitOnlyText(EditResizeWidth) && int.TryParse(EditResizeWidth.Text, out var width))
         {
-            GetSelectedMedia().ResizeWidthValue = int.Parse(EditResizeWidth.Text);
+            GetSelectedMedia().ResizeWidthValue = width;
             _Manager.SaveConfiguration();
         }
     }
