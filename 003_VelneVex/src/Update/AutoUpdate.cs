@@ -533,8 +533,8 @@ namespace VelneVex.Update
 
                 while (true)
                 {
-                    Process running = Process.GetProcesses()
-                        .Where(process => process.Id != current.Id && process.ProcessName.Equals(current.ProcessName, StringComparison.Ordinal))
+                    Process running = Process.GetProcessesByName(current.ProcessName)
+                        .Where(process => process.Id != current.Id)
                         .FirstOrDefault();
                     
                     if (running == null)
