@@ -1177,7 +1177,11 @@ namespace VelneVex
             // Get all systems id to proceed
             JaltevanLibrary2.ScreenScraper.Objects.SystemsResponse systems = _Caller.GetSystems();
             // A failed system list is reported through the reporter as a critical error.
-            if (systems?.Response == null) reporter.CriticalError(Resources.Manager_DownloadResources_CannotDownloadScreenScraperSSupportedSystems);
+            if (systems?.Response == null)
+            {
+                reporter.CriticalError(Resources.Manager_DownloadResources_CannotDownloadScreenScraperSSupportedSystems);
+                return;
+            }
 
             // Cache all systems ids to create a list of supported systems from single file
             ConfigurationHelper.Initialize(systems);
