@@ -1133,7 +1133,7 @@ namespace VelneVex
                 {
                     var count = this.AutoDetectRecalBoxRetropieConfig( reporter, rootpath );
                     if ( includenonfrontend )
-                        count += this.AutoDetectLaunchBoxAndGenericConfig( reporter, rootpath, recursive );
+                        count = this.AutoDetectLaunchBoxAndGenericConfig( reporter, rootpath, recursive );
 
                     return count;
                 }
