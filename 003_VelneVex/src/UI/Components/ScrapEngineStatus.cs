@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace VelneVex.UI.Components
 {
-    public class ScrapEngineStatus : UserControl
+    public partial class ScrapEngineStatus : UserControl
     {
         public enum EngineState
         {
