@@ -266,6 +266,17 @@ namespace VelneVex.UI.Windows
                     return Properties.Resources.WizardWindow_AddAutoSelectedMedia_SystemScreenMarquee;
                 case Configuration.System.Media.ImageType.SystemWallpaper:
                     return Properties.Resources.WizardWindow_AddAutoSelectedMedia_SystemWallpaper;
+                case Configuration.System.Media.ImageType.SystemFanArt:
+                case Configuration.System.Media.ImageType.SystemBanner:
+                case Configuration.System.Media.ImageType.SystemBackground:
+                case Configuration.System.Media.ImageType.SystemSteamGrid:
+                case Configuration.System.Media.ImageType.SystemBox2_D:
+                case Configuration.System.Media.ImageType.SystemBox3_D:
+                case Configuration.System.Media.ImageType.Logo:
+                case Configuration.System.Media.ImageType.Cartridge:
+                case Configuration.System.Media.ImageType.Bezel4_3:
+                case Configuration.System.Media.ImageType.Bezel16_9:
+                    return img.ToString();
                 default:
                     // Not implemented
                     throw new ArgumentOutOfRangeException(nameof(img));
