@@ -644,8 +644,8 @@ namespace VelneVex.UI.Windows
 
             _StatisticsTotalMediaRequests += mediatotal;
             _StatisticsTotalMediaFound += mediafound;
-            // If no media has been requested yet, this is 0/0 and gives NaN.
-            var percent = (double)_StatisticsTotalMediaFound / (double)_StatisticsTotalMediaRequests;
+            // If no media has been requested yet, the percentage is taken as 0.
+            var percent = _StatisticsTotalMediaRequests == 0 ? 0.0 : (double)_StatisticsTotalMediaFound / (double)_StatisticsTotalMediaRequests;
             // The bar works in hundredths of a percent. For example, 0.8765 becomes 8765 out of a
             // 10000 maximum and is shown as "87.65%".
             var value = (int)(percent * 10000); // Percent display in performed in /100 (need .00 accuracy)
