@@ -27,8 +27,7 @@ namespace VelneVex.UI.Windows
             switch (media.Type)
             {
                 case Media.MediaType.Image:
-                    // The display name is resolved before the sample image, so an image type that
-                    // GetImageText does not handle throws before the image switch is reached.
+                    // The display name is resolved before the sample image.
                     name = GetImageText(media.Image);
 
                     switch (media.Image)
@@ -172,10 +171,10 @@ namespace VelneVex.UI.Windows
                 case Media.ImageType.SystemController:      return VelneVex.Properties.Resources.WizardWindow_AddAutoSelectedMedia_SystemController;
                 case Media.ImageType.SystemScreenMarquee:   return VelneVex.Properties.Resources.WizardWindow_AddAutoSelectedMedia_SystemScreenMarquee;
                 case Media.ImageType.SystemWallpaper:       return VelneVex.Properties.Resources.WizardWindow_AddAutoSelectedMedia_SystemWallpaper;
-                // SystemBezel1610, and every image type without its own case here, throws
-                // NotImplementedException.
+                // SystemBezel1610, and every image type without its own case here, shows its
+                // enum name.
                 case Media.ImageType.SystemBezel1610:
-                default:    throw new NotImplementedException();
+                default:    return img.ToString();
             }
         }
 
