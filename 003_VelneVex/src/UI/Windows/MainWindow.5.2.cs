@@ -188,9 +188,9 @@ namespace VelneVex.UI.Windows
 
 		private void ButtonDeleteMedia_Click(object sender, EventArgs e)
 		{
-			// This index is read from the system panel, not the media panel. It is then used to
+			// This index is the selected media's position in the media panel. It is then used to
 			// pick a button in PanelMediaInner.
-			var buttonIndex = GetSelectedSystemButtonIndex();
+			var buttonIndex = GetMediaIndex(GetSelectedMedia());
 
 			_CurrentSelectedSystem.Medias.Remove(GetSelectedMedia());
 			BuildMediaButtons(_CurrentSelectedSystem);
