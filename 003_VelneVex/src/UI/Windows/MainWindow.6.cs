@@ -884,11 +884,14 @@ namespace VelneVex.UI.Windows
                 {
                     // Every exception is caught here. On failure the window is closed instead of
                     // receiving Finish, and nothing else is reported.
-                    window.Close();
+                    window.BeginInvoke((Action)window.Close);
                 }
-                // This is reached on both the success and the failure path, so a failed clean does
-                // not block later cleans.
-                _CacheCleaningInProgress = false;
+                finally
+                {
+                    // This is reached on both the success and the failure path, so a failed clean does
+                    // not block later cleans.
+                    _CacheCleaningInProgress = false;
+                }
             });
         }
 
