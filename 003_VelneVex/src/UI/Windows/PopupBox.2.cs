@@ -16,6 +16,7 @@ namespace VelneVex.UI.Windows
 		private PopupBox(Manager manager)
 		{
 			InitializeComponent();
+			PictureBoxAlertIcon.Image = null;
 			manager.Configuration.Theme.AddForm(this);
 			_Manager = manager;
 		}
@@ -39,8 +40,10 @@ namespace VelneVex.UI.Windows
 						PictureBoxAlertIcon.Image = Properties.Resources.alertinfo.FlattenBitmap(System.Drawing.Color.Cyan, 128);
 						break;
 					case MessageBoxIcon.None:
+						PictureBoxAlertIcon.Image = null;
 						break;
 					case MessageBoxIcon.Question:
+						PictureBoxAlertIcon.Image = null;
 						break;
 					default:
 						break;
