@@ -84,11 +84,10 @@ namespace VelneVex.UI.Windows
 			PanelSystemInner.Width = PanelSystemsOuter.Width + SystemInformation.VerticalScrollBarWidth;
 			PanelSystemsOuter.BackColor = DrawHelper.BlendColor(this.SkinManager.GetApplicationBackgroundColor(), Color.Black, 32);
 
-			// A null title comes from the category checkbox rebuild, which keeps the current title
-			// and the OK button state.
+			// A null title comes from the category checkbox rebuild, which keeps the current title.
+			ButtonOk.Enabled = false;
 			if (title != null)
 			{
-				ButtonOk.Enabled = false;
 				this.Text = title;
 			}
 		}
@@ -295,7 +294,8 @@ namespace VelneVex.UI.Windows
 						}
 						foreach (RetroSystem system in _Manager.Configuration.Systems)
 						{
-							if (system.Medias.Count != 0)
+							// Systems sharing a system name collapse to the first one met.
+							if (system.Medias.Count != 0 && !rawSystems.ContainsKey(_Manager.GetSystemName(system.SystemId)))
 							{
 								rawSystems.Add(_Manager.GetSystemName(system.SystemId), new KeyValuePair<Guid, int>(system.UniqueId, system.SystemId));
 							}
