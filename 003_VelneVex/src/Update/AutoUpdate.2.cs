@@ -128,6 +128,7 @@ namespace VelneVex.Update
 						{
 							_Logger.Exception(ex);
 							_Logger.Verbose("Error verifying archive file {0}", archiveEntry.Key);
+							return false;
 						}
 					}
 				}
@@ -169,7 +170,10 @@ namespace VelneVex.Update
 									continue;
 								}
 								_Logger.Verbose("Rollbacking file {0} to {1}", fullZipToPath, fullTargetPath);
-								File.Move(fullZipToPath, fullTargetPath);
+								if (File.Exists(fullZipToPath))
+								{
+									File.Move(fullZipToPath, fullTargetPath);
+								}
 							}
 							catch (Exception ex)
 							{
@@ -296,9 +300,11 @@ namespace VelneVex.Update
 			String tempFolder = Path.Combine(applicationFolder, _BaseTempFolders + currentversion);
 
 			// Start processing
+			stream.Seek(0, SeekOrigin.Begin);
 			if (MoveConflictingFiles(stream, applicationFolder, tempFolder))
 			{
 				// Install new files
+				stream.Seek(0, SeekOrigin.Begin);
 				if (InstallNewFiles(stream, applicationFolder, gui))
 				{
 					Process.Start(exe.CodeBase, _CleanupArgument);
@@ -320,6 +326,7 @@ namespace VelneVex.Update
 				MessageBox.Show(
 					"Something wrong happened while moving some files. Rollback to current version...",
 					"ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				stream.Seek(0, SeekOrigin.Begin);
 				if (!RollbackMovedFiles(stream, applicationFolder, tempFolder))
 				{
 					// ARMAGEDON
