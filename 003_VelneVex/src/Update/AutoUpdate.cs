@@ -186,6 +186,7 @@ namespace VelneVex.Update
                         {
                             _Logger.Exception(e);
                             _Logger.Verbose("Error verifying archive file {0}", entry.Key);
+                            throw;
                         }
                     }
                 }
@@ -201,7 +202,7 @@ namespace VelneVex.Update
             return true;
         }
 
-        internal bool RollbackMovedFiles(Stream zip, string applicationfolder, string tmpfolder)
+        internal bool RollbackMovedFiles(Stream zip, string applicationfolder, string tmpfolder, bool replace = false)
         {
             _Logger.Warning("Start rollbacking old files...");
             zip.Seek(0, SeekOrigin.Begin);
@@ -218,8 +219,13 @@ namespace VelneVex.Update
                     {
                         try
                         {
-                            _Logger.Verbose("Rollbacking file {0} to {1}", tmppath, path);
-                            File.Move(tmppath, path);
+                            if (File.Exists(tmppath))
+                            {
+                                _Logger.Verbose("Rollbacking file {0} to {1}", tmppath, path);
+                                if (replace && File.Exists(path))
+                                    File.Delete(path);
+                                File.Move(tmppath, path);
+                            }
                         }
                         catch (Exception e)
                         {
@@ -329,6 +335,11 @@ namespace VelneVex.Update
             }
             
             _Logger.Info("Installation failed (Error writing new files).");
+            if (RollbackMovedFiles(stream, applicationfolder, tmpfolder, true))
+            {
+                MessageBox.Show("Something wrong happened while trying to install new files. Rollback to current version...", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
             MessageBox.Show("Something wrong happened while trying to install new files. Please try to reinstall the application manually.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
