@@ -431,7 +431,7 @@ public sealed partial class MainWindow :
 
     private void ButtonDeleteMedia_Click(object sender, EventArgs e)
     {
-        var selectedIndex = GetSelectedSystemButtonIndex();
+        var selectedIndex = GetMediaIndex(GetSelectedMedia());
 
         _CurrentSelectedSystem.Medias.Remove(GetSelectedMedia());
         BuildMediaButtons(_CurrentSelectedSystem);
