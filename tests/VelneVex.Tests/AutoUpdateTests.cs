@@ -115,7 +115,8 @@ namespace VelneVex.Tests
             Write(_App, "Lib.dll", "old dll");
             var updater = new AutoUpdate("http://127.0.0.1:1/");
 
-            using (var package = Package("VelneVex.exe", "new exe", "Lib.dll", "new dll", "Readme.txt", "new readme"))
+            // New.dll is new in the package: there is nothing of it to put back.
+            using (var package = Package("New.dll", "new plugin", "VelneVex.exe", "new exe", "Lib.dll", "new dll", "Readme.txt", "new readme"))
             {
                 Assert.True(updater.MoveConflictingFiles(package, _App, _Old));
                 Assert.False(File.Exists(Path.Combine(_App, "VelneVex.exe")));

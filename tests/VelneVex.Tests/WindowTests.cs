@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using JaltevanLibrary2.Configuration;
 using JaltevanLibrary2.Configuration.System;
+using MaterialSkin.Controls;
 using VelneVex.UI.Windows;
 using VelneVex.UI.WizardInterfaces;
 using Xunit;
@@ -68,6 +70,7 @@ namespace VelneVex.Tests
             manager.Configuration.FrontEnd.Type = FrontEnd.FrontEndType.Recalbox;
             manager.Configuration.AllSystems.Medias.Add(new Media { Type = Media.MediaType.Image, Image = Media.ImageType.Screenshot, OutputFolder = "media/images" });
             manager.Configuration.AllSystems.Medias.Add(new Media { Type = Media.MediaType.Image, Image = Media.ImageType.Wheel, OutputFolder = "media/wheels" });
+            manager.Configuration.AllSystems.Medias.Add(new Media { Type = Media.MediaType.Image, Image = Media.ImageType.Box2D, OutputFolder = "media/box2d" });
             manager.Configuration.Systems.Add(manager.CreateNewSystem(1, Path.GetTempPath()));
             manager.SaveConfiguration();
             using (var window = new MainWindow(manager))
@@ -83,9 +86,42 @@ namespace VelneVex.Tests
 
                 Click(window, "ButtonMediaMoveRight_Click");
                 saved = new Manager().Configuration.AllSystems.Medias;
-                Assert.Equal(new[] { Media.ImageType.Wheel, Media.ImageType.Screenshot }, saved.Select(m => m.Image).ToArray());
+                Assert.Equal(new[] { Media.ImageType.Wheel, Media.ImageType.Screenshot, Media.ImageType.Box2D }, saved.Select(m => m.Image).ToArray());
+
+                // The media that took the deleted one's place is selected.
+                Click(window, "ButtonDeleteMedia_Click");
+                var selected = (Media)window.GetType().GetMethod("GetSelectedMedia", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+                Assert.Equal(Media.ImageType.Box2D, selected.Image);
                 window.Close();
             }
         }
+
+        [Fact]
+        public void MediaPickerListsSystemsOfOneTypeOnceAndAsksAgainAfterARebuild()
+        {
+            var manager = new Manager();
+            manager.DownloadResources(new Downloads());
+            manager.Configuration.AllSystems.Medias.Add(new Media { Type = Media.MediaType.Image, Image = Media.ImageType.Screenshot, OutputFolder = "media/images" });
+            manager.Configuration.Systems.Add(manager.CreateNewSystem(1, Path.Combine(Path.GetTempPath(), "megadrive")));
+            manager.Configuration.Systems.Add(manager.CreateNewSystem(1, Path.Combine(Path.GetTempPath(), "genesis")));
+            var dialog = SystemListDialog.Instance(manager);
+            var type = dialog.GetType().GetField("Type", BindingFlags.Instance | BindingFlags.NonPublic);
+            dialog.GetType().GetMethod("PrepareWindow", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { "Copy" });
+            type.SetValue(dialog, Enum.Parse(type.FieldType, "ConfiguredSystemsWidthMedia"));
+            dialog.GetType().GetMethod("BuildSystemList", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, null);
+
+            var buttons = Buttons(dialog).ToList();
+            Assert.Single(buttons, button => ((KeyValuePair<Guid, int>)button.Tag).Value == 1);
+            buttons[0].Pushed = true;
+            Click(dialog, "ButtonSystemClick");
+            Assert.True(Member<Control>(dialog, "ButtonOk").Enabled);
+            // Showing or hiding the categories builds new, unpushed buttons.
+            var categories = Member<CheckBox>(dialog, "CheckBoxShowCategories");
+            categories.Checked = !categories.Checked;
+            Assert.False(Member<Control>(dialog, "ButtonOk").Enabled);
+        }
+
+        static IEnumerable<MaterialFlatFlipFlopButton> Buttons(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(control => control is MaterialFlatFlipFlopButton button ? new[] { button } : Buttons(control));
     }
 }
