@@ -1058,7 +1058,7 @@ namespace VelneVex
                     found = AutoDetectRecalBoxRetropieConfig(reporter, rootpath);
                     // Emulationstation and Retropie can also pick up non-standard folders with the
                     // generic detection. Already-configured paths are skipped there.
-                    if (includenonfrontend) found += AutoDetectLaunchBoxAndGenericConfig(reporter, rootpath, recursive);
+                    if (includenonfrontend) found = AutoDetectLaunchBoxAndGenericConfig(reporter, rootpath, recursive);
                     break;
 
                 case FrontEndType.LaunchBoxOfflineDatabase:
