@@ -576,12 +576,14 @@ namespace VelneVex.UI.Windows
                 catch
                 {
                     // we do not want a cache-clean failure to stop us!
-                    window.Close();
+                    window.BeginInvoke((Action)window.Close);
                 }
-
-                // The flag is cleared whether the clean succeeded or threw, so the clear-cache
-                // buttons work again after a failure.
-                _CacheCleaningInProgress = false;
+                finally
+                {
+                    // The flag is cleared whether the clean succeeded or threw, so the clear-cache
+                    // buttons work again after a failure.
+                    _CacheCleaningInProgress = false;
+                }
             });
         }
 
