@@ -142,7 +142,7 @@ namespace VelneVex.Update
 			}
 			return true;
 		}
-		private bool RollbackMovedFiles(Stream zip, string applicationfolder, string tmpfolder)
+		private bool RollbackMovedFiles(Stream zip, string applicationfolder, string tmpfolder, bool replace = false)
 		{
 			_Logger.Warning("Start rollbacking old files...");
 			using (IArchive archive = ArchiveFactory.Open(zip))
@@ -172,6 +172,8 @@ namespace VelneVex.Update
 								_Logger.Verbose("Rollbacking file {0} to {1}", fullZipToPath, fullTargetPath);
 								if (File.Exists(fullZipToPath))
 								{
+									if (replace && File.Exists(fullTargetPath))
+										File.Delete(fullTargetPath);
 									File.Move(fullZipToPath, fullTargetPath);
 								}
 							}
@@ -313,6 +315,14 @@ namespace VelneVex.Update
 				else
 				{
 					_Logger.Info("Installation failed (Error writing new files).");
+					stream.Seek(0, SeekOrigin.Begin);
+					if (RollbackMovedFiles(stream, applicationFolder, tempFolder, true))
+					{
+						MessageBox.Show(
+							"Something wrong happened while trying to install new files. Rollback to current version...",
+							"ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						return false;
+					}
 					MessageBox.Show(
 						"Something wrong happened while trying to install new files. Please try to reinstall the application manually.",
 						"ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
