@@ -149,6 +149,27 @@ namespace VelneVex.Tests
         }
 
         [Fact]
+        public void FailedWriteIsRolledBack()
+        {
+            Write(_App, "VelneVex.exe", "old exe");
+            Write(_App, "Lib.dll", "old dll");
+            var updater = new AutoUpdate("http://127.0.0.1:1/");
+
+            using (var package = Package("VelneVex.exe", "new exe", "Lib.dll", "new dll"))
+            {
+                Assert.True(updater.MoveConflictingFiles(package, _App, _Old));
+                // A folder in its place: the new Lib.dll cannot be written.
+                Directory.CreateDirectory(Path.Combine(_App, "Lib.dll"));
+                Assert.False(updater.InstallNewFiles(package, _App, _Progress));
+                Directory.Delete(Path.Combine(_App, "Lib.dll"));
+                Assert.True(updater.RollbackMovedFiles(package, _App, _Old, true));
+            }
+
+            Assert.Equal("old exe", Read(_App, "VelneVex.exe"));
+            Assert.Equal("old dll", Read(_App, "Lib.dll"));
+        }
+
+        [Fact]
         public void CleanupRemovesTheOldVersionsFolders()
         {
             // The program's folder: the one VelneVex.exe was loaded from.
