@@ -11,7 +11,7 @@ server=$!
 trap 'kill $server' EXIT
 export JALTEVAN_API_URL="http://127.0.0.1:$port/api2" JALTEVAN_UPDATE_URL="http://127.0.0.1:$port" MONO_IOMAP=all
 if [ -n "$DISPLAY" ]; then
-    mono 003_VelneVex/bin/Debug/net48/VelneVex.exe "$@"
+    mono VelneVex/bin/Debug/net48/VelneVex.exe "$@"
 else
-    xvfb-run -a -s "-screen 0 1600x1000x24" mono 003_VelneVex/bin/Debug/net48/VelneVex.exe "$@"
+    xvfb-run -a -s "-screen 0 1600x1000x24" mono VelneVex/bin/Debug/net48/VelneVex.exe "$@"
 fi
