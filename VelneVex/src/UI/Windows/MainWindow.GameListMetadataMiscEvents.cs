@@ -28,7 +28,7 @@ namespace VelneVex.UI.Windows
 
             // Each checkbox handler writes only to the currently selected system. Switching
             // systems changes which configuration later edits go to.
-            _CurrentSelectedSystem.GameList.AutoExcludeUnscraped = ((CheckBox)CheckBoxExcludeNonScraped).Checked;
+            _CurrentSelectedSystem.GameList.AutoExcludeUnscraped = CheckBoxExcludeNonScraped.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -37,7 +37,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.GameList.AutoExcludeWords = ((CheckBox)CheckBoxExcludeContainingWords).Checked;
+            _CurrentSelectedSystem.GameList.AutoExcludeWords = CheckBoxExcludeContainingWords.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -61,7 +61,7 @@ namespace VelneVex.UI.Windows
             // The text is split on '|' with no trimming or de-duplication. "a | b" is stored as "a
             // " and " b", and a repeated word is stored twice.
             _CurrentSelectedSystem.GameList.AutoFavoriteWordList =
-                ((Control)EditFavoriteContainingWords).Text.Split('|');
+                EditFavoriteContainingWords.Text.Split('|');
             _Manager.SaveConfiguration();
         }
 
@@ -72,7 +72,7 @@ namespace VelneVex.UI.Windows
 
             // This follows the same '|' split rule as the favorite word list, so entries keep
             // their surrounding spaces.
-            _CurrentSelectedSystem.GameList.AutoHideWordList = ((Control)EditHideContainingWords).Text.Split('|');
+            _CurrentSelectedSystem.GameList.AutoHideWordList = EditHideContainingWords.Text.Split('|');
             _Manager.SaveConfiguration();
         }
 
@@ -83,7 +83,7 @@ namespace VelneVex.UI.Windows
 
             // This follows the same '|' split rule as the favorite and hide word lists.
             _CurrentSelectedSystem.GameList.AutoExcludeWordList =
-                ((Control)EditExcludeContainingWords).Text.Split('|');
+                EditExcludeContainingWords.Text.Split('|');
             _Manager.SaveConfiguration();
         }
 
@@ -155,7 +155,7 @@ namespace VelneVex.UI.Windows
 
             // Region lists are split on ',' and stored exactly as typed. Unlike Languages and
             // Regions in the miscellaneous section, they are not lower-cased and not trimmed.
-            _CurrentSelectedSystem.GameList.AutoHideRegions = ((Control)EditAutoHideRegions).Text.Split(',');
+            _CurrentSelectedSystem.GameList.AutoHideRegions = EditAutoHideRegions.Text.Split(',');
             _Manager.SaveConfiguration();
         }
 
@@ -165,7 +165,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             _CurrentSelectedSystem.GameList.AutoExcludeRegions =
-                ((Control)EditAutoExcludeRegions).Text.Split(',');
+                EditAutoExcludeRegions.Text.Split(',');
             _Manager.SaveConfiguration();
         }
 
@@ -211,7 +211,7 @@ namespace VelneVex.UI.Windows
 
             // Unlike the other hide flags, the Regions flag re-runs the gamelist refresh before
             // saving.
-            SetAutoHideSelection(GameList.Selections.Regions, ((CheckBox)CheckBoxAutoHideRegions).Checked);
+            SetAutoHideSelection(GameList.Selections.Regions, CheckBoxAutoHideRegions.Checked);
             ConfigurationToComponents(RefreshType.Gamelist);
             _Manager.SaveConfiguration();
         }
@@ -223,7 +223,7 @@ namespace VelneVex.UI.Windows
 
             // The Regions exclude flag also refreshes the gamelist controls, which the other
             // exclude flags do not.
-            SetAutoExcludeSelection(GameList.Selections.Regions, ((CheckBox)CheckBoxAutoExcludeRegions).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Regions, CheckBoxAutoExcludeRegions.Checked);
             ConfigurationToComponents(RefreshType.Gamelist);
             _Manager.SaveConfiguration();
         }
@@ -233,7 +233,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Best, ((CheckBox)CheckBoxAutoHideBest).Checked);
+            SetAutoHideSelection(GameList.Selections.Best, CheckBoxAutoHideBest.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -242,7 +242,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Demo, ((CheckBox)CheckBoxAutoHideDemo).Checked);
+            SetAutoHideSelection(GameList.Selections.Demo, CheckBoxAutoHideDemo.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -251,7 +251,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Translation, ((CheckBox)CheckBoxAutoHideTranslation).Checked);
+            SetAutoHideSelection(GameList.Selections.Translation, CheckBoxAutoHideTranslation.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -260,7 +260,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Hack, ((CheckBox)CheckBoxAutoHideHack).Checked);
+            SetAutoHideSelection(GameList.Selections.Hack, CheckBoxAutoHideHack.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -269,7 +269,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Beta, ((CheckBox)CheckBoxAutoHideBeta).Checked);
+            SetAutoHideSelection(GameList.Selections.Beta, CheckBoxAutoHideBeta.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -278,7 +278,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Prototype, ((CheckBox)CheckBoxAutoHidePrototype).Checked);
+            SetAutoHideSelection(GameList.Selections.Prototype, CheckBoxAutoHidePrototype.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -287,7 +287,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Clone, ((CheckBox)CheckBoxAutoHideClone).Checked);
+            SetAutoHideSelection(GameList.Selections.Clone, CheckBoxAutoHideClone.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -296,7 +296,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Alternate, ((CheckBox)CheckBoxAutoHideAlternate).Checked);
+            SetAutoHideSelection(GameList.Selections.Alternate, CheckBoxAutoHideAlternate.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -305,7 +305,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Unlicensed, ((CheckBox)CheckBoxAutoHideUnlicensed).Checked);
+            SetAutoHideSelection(GameList.Selections.Unlicensed, CheckBoxAutoHideUnlicensed.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -314,7 +314,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoHideSelection(GameList.Selections.Support, ((CheckBox)CheckBoxAutoHideSupport).Checked);
+            SetAutoHideSelection(GameList.Selections.Support, CheckBoxAutoHideSupport.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -323,7 +323,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Best, ((CheckBox)CheckBoxAutoExcludeBest).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Best, CheckBoxAutoExcludeBest.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -332,7 +332,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Demo, ((CheckBox)CheckBoxAutoExcludeDemo).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Demo, CheckBoxAutoExcludeDemo.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -342,7 +342,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             SetAutoExcludeSelection(GameList.Selections.Translation,
-                ((CheckBox)CheckBoxAutoExcludeTranslation).Checked);
+                CheckBoxAutoExcludeTranslation.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -351,7 +351,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Hack, ((CheckBox)CheckBoxAutoExcludeHack).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Hack, CheckBoxAutoExcludeHack.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -360,7 +360,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Beta, ((CheckBox)CheckBoxAutoExcludeBeta).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Beta, CheckBoxAutoExcludeBeta.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -369,7 +369,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Prototype, ((CheckBox)CheckBoxAutoExcludePrototype).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Prototype, CheckBoxAutoExcludePrototype.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -378,7 +378,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Clone, ((CheckBox)CheckBoxAutoExcludeClone).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Clone, CheckBoxAutoExcludeClone.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -387,7 +387,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Alternate, ((CheckBox)CheckBoxAutoExcludeAlternate).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Alternate, CheckBoxAutoExcludeAlternate.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -397,7 +397,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             SetAutoExcludeSelection(GameList.Selections.Unlicensed,
-                ((CheckBox)CheckBoxAutoExcludeUnlicensed).Checked);
+                CheckBoxAutoExcludeUnlicensed.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -406,7 +406,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetAutoExcludeSelection(GameList.Selections.Support, ((CheckBox)CheckBoxAutoExcludeSupport).Checked);
+            SetAutoExcludeSelection(GameList.Selections.Support, CheckBoxAutoExcludeSupport.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -415,7 +415,7 @@ namespace VelneVex.UI.Windows
             if(_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.GameList.AutoHideExtension = ((CheckBox)CheckBoxAutoHiddenExtention).Checked;
+            _CurrentSelectedSystem.GameList.AutoHideExtension = CheckBoxAutoHiddenExtention.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -425,7 +425,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             // Extensions are split on ',' as typed. No lower-casing or trimming is applied.
-            _CurrentSelectedSystem.GameList.AutoHideExtensions = ((Control)EditAutoHiddenExtentions).Text.Split(',');
+            _CurrentSelectedSystem.GameList.AutoHideExtensions = EditAutoHiddenExtentions.Text.Split(',');
 
             _Manager.SaveConfiguration();
         }
@@ -443,7 +443,7 @@ namespace VelneVex.UI.Windows
             if (_CurrentSelectedSystem is RetroSystemOverride system)
             {
                 SetOverride(system, RetroSystemOverride.Overrides.MetaData,
-                    ((CheckBox)CheckBoxMetadataSpecificConfig).Checked);
+                    CheckBoxMetadataSpecificConfig.Checked);
             }
 
             // The refresh runs after the override change, so the metadata controls reflect
@@ -459,9 +459,9 @@ namespace VelneVex.UI.Windows
 
             // The three radio buttons map to one value. AsIs wins, then Lower, and Upper is the
             // fallback when neither is checked.
-            _CurrentSelectedSystem.MetaData.NameCase = ((RadioButton)RadioBoxNameCaseAsIs).Checked
+            _CurrentSelectedSystem.MetaData.NameCase = RadioBoxNameCaseAsIs.Checked
                 ? MetaData.Case.AsIs
-                : ((RadioButton)RadioBoxNameCaseLower).Checked
+                : RadioBoxNameCaseLower.Checked
                     ? MetaData.Case.Lower
                     : MetaData.Case.Upper;
             _Manager.SaveConfiguration();
@@ -474,9 +474,9 @@ namespace VelneVex.UI.Windows
 
             // The case is resolved in the same order as the name case: AsIs, then Lower, otherwise
             // Upper.
-            _CurrentSelectedSystem.MetaData.DescriptionCase = ((RadioButton)RadioBoxDescriptionCaseAsIs).Checked
+            _CurrentSelectedSystem.MetaData.DescriptionCase = RadioBoxDescriptionCaseAsIs.Checked
                 ? MetaData.Case.AsIs
-                : ((RadioButton)RadioBoxDescriptionCaseLower).Checked
+                : RadioBoxDescriptionCaseLower.Checked
                     ? MetaData.Case.Lower
                     : MetaData.Case.Upper;
             _Manager.SaveConfiguration();
@@ -489,9 +489,9 @@ namespace VelneVex.UI.Windows
 
             // The case is resolved in the same order as the name case: AsIs, then Lower, otherwise
             // Upper.
-            _CurrentSelectedSystem.MetaData.GenreCase = ((RadioButton)RadioBoxGenreCaseAsIs).Checked
+            _CurrentSelectedSystem.MetaData.GenreCase = RadioBoxGenreCaseAsIs.Checked
                 ? MetaData.Case.AsIs
-                : ((RadioButton)RadioBoxGenreCaseLower).Checked
+                : RadioBoxGenreCaseLower.Checked
                     ? MetaData.Case.Lower
                     : MetaData.Case.Upper;
             _Manager.SaveConfiguration();
@@ -519,7 +519,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Region, ((CheckBox)CheckBoxNameDecorationRegion).Checked);
+            SetDecoration(MetaData.Decorations.Region, CheckBoxNameDecorationRegion.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -528,7 +528,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Best, ((CheckBox)CheckBoxNameDecorationBest).Checked);
+            SetDecoration(MetaData.Decorations.Best, CheckBoxNameDecorationBest.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -537,7 +537,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Translation, ((CheckBox)CheckBoxNameDecorationTranslation).Checked);
+            SetDecoration(MetaData.Decorations.Translation, CheckBoxNameDecorationTranslation.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -546,7 +546,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Beta, ((CheckBox)CheckBoxNameDecorationBeta).Checked);
+            SetDecoration(MetaData.Decorations.Beta, CheckBoxNameDecorationBeta.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -555,7 +555,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Clone, ((CheckBox)CheckBoxNameDecorationClone).Checked);
+            SetDecoration(MetaData.Decorations.Clone, CheckBoxNameDecorationClone.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -564,7 +564,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Unlicensed, ((CheckBox)CheckBoxNameDecorationUnlicensed).Checked);
+            SetDecoration(MetaData.Decorations.Unlicensed, CheckBoxNameDecorationUnlicensed.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -573,7 +573,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Demo, ((CheckBox)CheckBoxNameDecorationDemo).Checked);
+            SetDecoration(MetaData.Decorations.Demo, CheckBoxNameDecorationDemo.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -582,7 +582,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Hack, ((CheckBox)CheckBoxNameDecorationHack).Checked);
+            SetDecoration(MetaData.Decorations.Hack, CheckBoxNameDecorationHack.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -591,7 +591,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Prototype, ((CheckBox)CheckBoxNameDecorationPrototype).Checked);
+            SetDecoration(MetaData.Decorations.Prototype, CheckBoxNameDecorationPrototype.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -600,7 +600,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Alternate, ((CheckBox)CheckBoxNameDecorationAlternate).Checked);
+            SetDecoration(MetaData.Decorations.Alternate, CheckBoxNameDecorationAlternate.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -609,7 +609,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.Support, ((CheckBox)CheckBoxNameDecorationSupport).Checked);
+            SetDecoration(MetaData.Decorations.Support, CheckBoxNameDecorationSupport.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -618,7 +618,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            SetDecoration(MetaData.Decorations.CloneType, ((CheckBox)CheckBoxNameDecorationCloneType).Checked);
+            SetDecoration(MetaData.Decorations.CloneType, CheckBoxNameDecorationCloneType.Checked);
             _Manager.SaveConfiguration();
         }
 
@@ -627,7 +627,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.MetaData.MoveArticles = ((CheckBox)CheckBoxMoveArticles).Checked;
+            _CurrentSelectedSystem.MetaData.MoveArticles = CheckBoxMoveArticles.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -637,7 +637,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             _CurrentSelectedSystem.MetaData.KeepUndecoratedFileName =
-                ((CheckBox)CheckBoxNameDecorationKeepUndecoratedFilename).Checked;
+                CheckBoxNameDecorationKeepUndecoratedFilename.Checked;
 
             _Manager.SaveConfiguration();
         }
@@ -648,7 +648,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             _CurrentSelectedSystem.MetaData.KeepFileNameDecorations =
-                ((CheckBox)CheckBoxNameDecorationKeepFilenameDecoration).Checked;
+                CheckBoxNameDecorationKeepFilenameDecoration.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -657,7 +657,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.MetaData.NoSynopsis = ((CheckBox)CheckBoxDoNotIncludeSynopsis).Checked;
+            _CurrentSelectedSystem.MetaData.NoSynopsis = CheckBoxDoNotIncludeSynopsis.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -667,7 +667,7 @@ namespace VelneVex.UI.Windows
                 return;
 
             _CurrentSelectedSystem.MetaData.ExtractRegionFromFileName =
-                ((CheckBox)CheckBoxUseFilenameRegions).Checked;
+                CheckBoxUseFilenameRegions.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -681,7 +681,7 @@ namespace VelneVex.UI.Windows
             if (_CurrentSelectedSystem is RetroSystemOverride system)
             {
                 SetOverride(system, RetroSystemOverride.Overrides.Miscellaneous,
-                    ((CheckBox)CheckBoxMiscellaneousSpecificConfig).Checked);
+                    CheckBoxMiscellaneousSpecificConfig.Checked);
             }
 
             ConfigurationToComponents(RefreshType.Misc);
@@ -726,7 +726,7 @@ namespace VelneVex.UI.Windows
             // Lower-casing happens before the split and uses the invariant culture, so stored
             // codes do not depend on the machine's locale. Entries are not trimmed.
             _CurrentSelectedSystem.Miscellaneous.Languages =
-                ((Control)EditLanguages).Text.ToLowerInvariant().Split(',');
+                EditLanguages.Text.ToLowerInvariant().Split(',');
             _Manager.SaveConfiguration();
         }
 
@@ -735,7 +735,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.Miscellaneous.RomRegionFirst = ((CheckBox)CheckBoxRomRegionFirst).Checked;
+            _CurrentSelectedSystem.Miscellaneous.RomRegionFirst = CheckBoxRomRegionFirst.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -747,7 +747,7 @@ namespace VelneVex.UI.Windows
             // Regions are lower-cased with the invariant culture before splitting, the same way as
             // Languages.
             _CurrentSelectedSystem.Miscellaneous.Regions =
-                ((Control)EditRegions).Text.ToLowerInvariant().Split(',');
+                EditRegions.Text.ToLowerInvariant().Split(',');
             _Manager.SaveConfiguration();
         }
 
@@ -760,7 +760,7 @@ namespace VelneVex.UI.Windows
             // This stores the displayed text of the rolling button, not its index. Renaming an
             // item changes the stored value.
             _CurrentSelectedSystem.Miscellaneous.Classification =
-                ((Control)RollingButtonClassification).Text;
+                RollingButtonClassification.Text;
             _Manager.SaveConfiguration();
         }
 
@@ -769,7 +769,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.Miscellaneous.VerboseLogs = ((CheckBox)CheckBoxVerboseLogging).Checked;
+            _CurrentSelectedSystem.Miscellaneous.VerboseLogs = CheckBoxVerboseLogging.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -778,7 +778,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.Miscellaneous.SaveLogs = ((CheckBox)CheckBoxSaveLogs).Checked;
+            _CurrentSelectedSystem.Miscellaneous.SaveLogs = CheckBoxSaveLogs.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -840,7 +840,7 @@ namespace VelneVex.UI.Windows
             if (_ComponentRefreshing)
                 return;
 
-            _CurrentSelectedSystem.Miscellaneous.SaveFCRCMissing = ((CheckBox)CheckBoxSaveMissing).Checked;
+            _CurrentSelectedSystem.Miscellaneous.SaveFCRCMissing = CheckBoxSaveMissing.Checked;
             _Manager.SaveConfiguration();
         }
 
@@ -848,7 +848,7 @@ namespace VelneVex.UI.Windows
         {
             if (_ComponentRefreshing)
                 return;
-            _CurrentSelectedSystem.Miscellaneous.StrictRegionList = ((CheckBox)CheckBoxRegionStrictMode).Checked;
+            _CurrentSelectedSystem.Miscellaneous.StrictRegionList = CheckBoxRegionStrictMode.Checked;
             _Manager.SaveConfiguration();
         }
 
