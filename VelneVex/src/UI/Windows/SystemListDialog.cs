@@ -294,10 +294,11 @@ namespace VelneVex.UI.Windows
 						}
 						foreach (RetroSystem system in _Manager.Configuration.Systems)
 						{
+							var name = _Manager.GetSystemName(system.SystemId);
 							// Systems sharing a system name collapse to the first one met.
-							if (system.Medias.Count != 0 && !rawSystems.ContainsKey(_Manager.GetSystemName(system.SystemId)))
+							if (system.Medias.Count != 0 && !rawSystems.ContainsKey(name))
 							{
-								rawSystems.Add(_Manager.GetSystemName(system.SystemId), new KeyValuePair<Guid, int>(system.UniqueId, system.SystemId));
+								rawSystems.Add(name, new KeyValuePair<Guid, int>(system.UniqueId, system.SystemId));
 							}
 						}
 						break;
