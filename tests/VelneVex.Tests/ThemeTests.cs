@@ -1,4 +1,5 @@
 using System.Drawing;
+using JaltevanLibrary2.CustomExtensions;
 using MaterialSkin;
 using MaterialSkin.Controls;
 using VelneVex.UI.Tools;
@@ -49,6 +50,14 @@ namespace VelneVex.Tests
                 Assert.Equal(0, flattened.GetPixel(0, 0).A);
                 Assert.Same(picture, colorized.Image);
             }
+        }
+
+        [Fact]
+        public void SerializedColorIsReadBackIntoTheColor()
+        {
+            var color = Color.Empty;
+            color.Deserialize(Color.FromArgb(200, 10, 20, 30).Serialize());
+            Assert.Equal(Color.FromArgb(200, 10, 20, 30).ToArgb(), color.ToArgb());
         }
     }
 }

@@ -18,7 +18,7 @@ namespace JaltevanLibrary2.CustomExtensions
         /// <summary>
         /// Parses a simple "#AARRGGBB" string; throws a <see cref="FormatException"/> when the string is not valid.
         /// </summary>
-        public static void Deserialize(this Color c, string s)
+        public static void Deserialize(ref this Color c, string s)
         {
             if (!s.StartsWith("#"))
                 throw new FormatException(string.Format("Invalid Color string format '{0}'", s));
